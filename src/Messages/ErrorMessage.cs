@@ -1,0 +1,18 @@
+using torneTec.Veos.Libraries.VeosCore.MessageHandling;
+
+namespace torneTec.Veos.Components.PersistenceManager.Messages
+{
+    public class ErrorMessage : VeosBaseMessage
+    {
+        public ErrorMessage(string reason)
+            : base(Severity.Error)
+        {
+            DialogFormat = DialogFormat.AllButLogFile;
+            MainModuleNumber = 99;
+            SubModuleNumber = 1800;
+            ModuleName = "PersistenceManager";
+            MessageCode = 29;
+            AddParameter(reason);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using torneTec.Veos.Libraries.VeosCore.MessageHandling;
+
+namespace torneTec.Veos.Components.PersistenceManager.Messages
+{
+    public class SimulationSystemSavedMessage : VeosBaseMessage
+    {
+        public SimulationSystemSavedMessage(string systemName, Guid systemLink)
+            : base(Severity.Info)
+        {
+            DialogFormat = DialogFormat.AllButLogFile;
+            MainModuleNumber = 99;
+            SubModuleNumber = 1800;
+            ModuleName = "PersistenceManager";
+            MessageCode = 13;
+            AddParameter(systemName, systemLink);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using System.IO.Packaging;
+
+using torneTec.Veos.Libraries.DataModel;
+using torneTec.Veos.Components.PersistenceManager.Exceptions;
+using torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps;
+using torneTec.Veos.Libraries.VeosCore.FileVerification;
+using torneTec.Veos.Components.PersistenceManager.Messages;
+using torneTec.Veos.Components.PersistenceManager.Properties;
+using torneTec.Veos.Libraries.VeosCore.MessageHandling;
+using torneTec.Veos.Components;
+
+namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSteps
+{
+  internal abstract class ParallelizedPackageXmlFileImportStep<TObjectType, TDomainType> : PackageXmlFileImportStep<TObjectType, TDomainType>, IParallelStepBase
+    where TObjectType : INamedSimulationEntity
+    where TDomainType : new()
+  {
+    private Task thread;
+
+    protected abstract void ExecuteParallel();
+
+    protected readonly IFileVerificationService VerificationServiceSha512 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha512);
+    protected readonly IFileVerificationService VerificationServiceSha1 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha1);
+
+    protected ParallelizedPackageXmlFileImportStep(ImportData<TObjectType> importData, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServices)
+      : base(importData, applicationCoreServices)
+    {
+    }
+
+    public void Join()
+    {
+      thread.Wait();
+    }
+
+    public override void Execute()
+    {
+      VeosMessageForwarder.Default.Submit(new ValidatingXmlDocumentMessage(Resources.XmlValidationTools_VpuXmlFileType, PackagePart.Uri.OriginalString));
+      thread = new Task(ExecuteParallel);
+      thread.Start();
+    }
+
+    protected void CopyFile(PackagePart packagePart, string filePath)
+    {
+      try
+      {
+        lock (PersistenceManagerPart.packageSynchronizer)
+        {
+          PersistenceManagerComponent.CheckFilePathLength(filePath);
+          using (Stream packageStream = packagePart.GetStream(FileMode.Open, FileAccess.Read))
+          {
+            using (Stream dst = File.Open(filePath, FileMode.Create, FileAccess.Write, FileShare.Write))
+            {
+              packageStream.CopyTo(dst);
+            }
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(ex.Message));
+        VeosMessageForwarder.Default.Submit(new FileAccessDeniedMessage(filePath));
+        throw new PersistenceManagerException(Resources.ErrorFileAccess, new object[] { filePath });
+      }
+    }
+  }
+}
