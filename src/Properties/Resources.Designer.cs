@@ -173,6 +173,12 @@ namespace torneTec.Veos.Components.PersistenceManager.Properties {
             }
         }
         
+        internal static string ExceptionExport_InconsistentVariableDescriptions {
+            get {
+                return ResourceManager.GetString("ExceptionExport_InconsistentVariableDescriptions", resourceCulture);
+            }
+        }
+        
         internal static string FileExportExpSwCfg {
             get {
                 return ResourceManager.GetString("FileExportExpSwCfg", resourceCulture);
