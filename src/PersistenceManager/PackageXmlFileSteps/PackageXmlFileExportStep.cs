@@ -152,13 +152,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ChecksumAlgorithmEnum xmlAlgorithm;
             switch (fileReference.Checksum.Algorithm)
             {
-                case ChecksumAlgorithm.Sha256:
+                case ChecksumAlgorithm.SHA256:
                     xmlAlgorithm = ChecksumAlgorithmEnum.SHA256;
                     break;
-                case ChecksumAlgorithm.Sha384:
+                case ChecksumAlgorithm.SHA384:
                     xmlAlgorithm = ChecksumAlgorithmEnum.SHA384;
                     break;
-                case ChecksumAlgorithm.Sha512:
+                case ChecksumAlgorithm.SHA512:
                     xmlAlgorithm = ChecksumAlgorithmEnum.SHA512;
                     break;
                 default:

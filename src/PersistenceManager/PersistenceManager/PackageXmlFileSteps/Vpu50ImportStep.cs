@@ -15,7 +15,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
     using torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50;
     using torneTec.Veos.Components.PersistenceManager.Messages;
     using torneTec.Veos.Components.PersistenceManager.Properties;
-    using torneTec.Veos.Components.ValidationController.Services;
     using torneTec.Veos.Libraries.DataModel;
     using torneTec.Veos.Libraries.VeosCore.MessageHandling;
 
@@ -675,11 +674,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             switch (xmlChecksumAlgorithm)
             {
                 case ChecksumAlgorithmEnum.SHA256:
-                    return ChecksumAlgorithm.Sha256;
+                    return ChecksumAlgorithm.SHA256;
                 case ChecksumAlgorithmEnum.SHA384:
-                    return ChecksumAlgorithm.Sha384;
+                    return ChecksumAlgorithm.SHA384;
                 case ChecksumAlgorithmEnum.SHA512:
-                    return ChecksumAlgorithm.Sha512;
+                    return ChecksumAlgorithm.SHA512;
                 default:
                     throw new ArgumentOutOfRangeException();
             }

@@ -149,13 +149,12 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
             
             var normalizedPath = Path.GetFullPath(osaFilePath);
 
+            ServiceLock.WaitOne();
             try
             {
                 // notify client that the content loading starts
                 VeosMessageForwarder.Default.Submit(
                     new LoadingSimulationSystemMessage(normalizedPath), VeosMessageType.Information);
-
-                ServiceLock.WaitOne();
 
                 // open osa file as package
                 using (Package package = Package.Open(normalizedPath, FileMode.Open, FileAccess.Read, FileShare.Read))
@@ -275,6 +274,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
 
             var normalizedPath = Path.GetFullPath(osaFilePath);
 
+            ServiceLock.WaitOne();
             try
             {
                 PersistenceManagerComponent.CheckFilePathLength(normalizedPath);
@@ -285,8 +285,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
                         application.Name,
                         application.Id,
                         normalizedPath), VeosMessageType.Information);
-
-                ServiceLock.WaitOne();
 
                 if (settings.PerformValidation)
                 {
@@ -435,8 +433,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
             // set the FileSystemId and application name
             using (var transaction = ModelController.ServiceFactory.GetTransaction(application, false, "setting the file system identifier and name of the executable application.", false))
             {
-                transaction.ServiceProvider.GetExecutableApplicationServices().SetFileSystemIdentifier(fileSystemIdentifier);
-                transaction.ServiceProvider.GetExecutableApplicationServices().SetName(fileSystemIdentifier);
+                transaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices().SetFileSystemIdentifier(fileSystemIdentifier);
+                transaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices().SetName(fileSystemIdentifier);
                 transaction.Commit();
             }
 

@@ -10,7 +10,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageFileSteps
   using torneTec.Veos.Components.PersistenceManager.Exceptions;
   using torneTec.Veos.Components.PersistenceManager.Messages;
   using torneTec.Veos.Components.PersistenceManager.Properties;
-  using torneTec.Veos.Components.PersistenceManager.Tools;
   using torneTec.Veos.Libraries.DataModel;
   using torneTec.Veos.Libraries.VeosCore.MessageHandling;
 

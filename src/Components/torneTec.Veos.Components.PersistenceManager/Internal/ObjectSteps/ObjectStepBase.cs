@@ -7,7 +7,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps
   using System;
 
   using torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps;
-  using torneTec.Veos.Components.PersistenceManager.Tools;
   using torneTec.Veos.Libraries.DataModel;
 
 

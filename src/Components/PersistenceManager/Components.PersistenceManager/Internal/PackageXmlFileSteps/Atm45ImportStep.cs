@@ -12,8 +12,6 @@ using torneTec.Veos.Components.PersistenceManager.Exceptions;
 using torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos45;
 using torneTec.Veos.Components.PersistenceManager.Messages;
 using torneTec.Veos.Components.PersistenceManager.Properties;
-using torneTec.Veos.Components.PersistenceManagerContract;
-using torneTec.Veos.Components.PersistenceManagerContract.TargetMachines;
 using torneTec.Veos.Libraries.DataModel;
 using torneTec.Veos.Libraries.VeosCore.MessageHandling;
 
@@ -148,7 +146,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 var currentBusConnectorService = currentTransaction.PersistenceManagerServiceProvider.GetBusConnectorServices(busConnector);
 
                 IBusConnectorSettings connectorSettings;
-                IEthBusConnectorSettings ethBusConnectorSettings;
+                EthBusConnectorSettingsSerializable ethBusConnectorSettings;
 
                 switch (busConnectorSerializable.Protocol)
                 {
@@ -266,15 +264,15 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             switch (xmlFileReference.Checksum.Algorithm)
             {
                 case ChecksumAlgorithmEnum.SHA256:
-                    algorithm = ChecksumAlgorithm.Sha256;
+                    algorithm = ChecksumAlgorithm.SHA256;
                     break;
 
                 case ChecksumAlgorithmEnum.SHA384:
-                    algorithm = ChecksumAlgorithm.Sha384;
+                    algorithm = ChecksumAlgorithm.SHA384;
                     break;
 
                 case ChecksumAlgorithmEnum.SHA512:
-                    algorithm = ChecksumAlgorithm.Sha512;
+                    algorithm = ChecksumAlgorithm.SHA512;
                     break;
 
                 default:

@@ -336,7 +336,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             switch (busConnectorSettings.OperationMode)
             {
                 case CanBusOperationModeEnum.FixedDataRate:
-                    operationMode = CanBusOperationMode.ConstantDataRate;
+                    operationMode = CanBusOperationMode.FixedDataRate;
                     break;
 
                 case CanBusOperationModeEnum.FlexibleDataRate:

@@ -7,7 +7,6 @@ using torneTec.Veos.Components.PersistenceManager.Messages;
 using torneTec.Veos.Components.PersistenceManager.Properties;
 using torneTec.Veos.Libraries.DataModel;
 using torneTec.Veos.Libraries.VeosCore.MessageHandling;
-using torneTec.Veos.Libraries.VeosCore.ServiceProvider;
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -326,9 +325,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 			switch (xmlPackageType)
 			{
 				case CommunicationPackageTypeEnum.StandardCommunicationPackage:
-					return CommunicationPackageType.StandardPackage;
+					return CommunicationPackageType.StandardCommunicationPackage;
 				case CommunicationPackageTypeEnum.UserCommunicationPackage:
-					return CommunicationPackageType.UserPackage;
+					return CommunicationPackageType.UserCommunicationPackage;
 				default:
 					throw new ArgumentOutOfRangeException();
 			}

@@ -136,10 +136,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             OsTypeEnum xmlOsType;
             switch (Object.TargetSimulationModule.InstructionSetArchitecture)
             {
-                case InstructionSetArchitecture.X64:
+                case InstructionSetArchitecture.x64:
                     xmlInstructionSetArchitecture = InstructionSetArchitectureEnum.x64;
                     break;
-                case InstructionSetArchitecture.X86:
+                case InstructionSetArchitecture.x86:
                     xmlInstructionSetArchitecture = InstructionSetArchitectureEnum.x86;
                     break;
                 default:

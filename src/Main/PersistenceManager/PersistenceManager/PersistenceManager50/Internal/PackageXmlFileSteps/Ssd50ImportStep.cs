@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
-using torneTec.Veos.Components.IoC;
 using torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps;
 using torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps;
 using torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50;
@@ -325,10 +324,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             switch (xmlPackageType)
             {
                 case CommunicationPackageTypeEnum.StandardCommunicationPackage:
-                    return CommunicationPackageType.Standard;
+                    return CommunicationPackageType.StandardCommunicationPackage;
 
                 case CommunicationPackageTypeEnum.UserCommunicationPackage:
-                    return CommunicationPackageType.User;
+                    return CommunicationPackageType.UserCommunicationPackage;
 
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -340,10 +339,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             switch (xmlProtocol)
             {
                 case CommunicationProtocolEnum.BlockingCommunication:
-                    return CommunicationProtocol.Blocking;
+                    return CommunicationProtocol.BlockingCommunication;
 
                 case CommunicationProtocolEnum.NonBlockingCommunication:
-                    return CommunicationProtocol.NonBlocking;
+                    return CommunicationProtocol.NonBlockingCommunication;
 
                 default:
                     throw new ArgumentOutOfRangeException();

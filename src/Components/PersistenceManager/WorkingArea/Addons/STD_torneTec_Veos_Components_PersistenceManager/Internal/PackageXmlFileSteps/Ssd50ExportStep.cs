@@ -7,14 +7,8 @@ using System.Linq;
 using torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps;
 using torneTec.Veos.Components.PersistenceManager.Internal.FileSteps;
 using torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50;
-using torneTec.Veos.Components.ApplicationCoreServices.ET;
-using torneTec.Veos.Components.ModelController.ET;
-using torneTec.Veos.Components.PersistenceManager.ET.ApplicationPersistenceManager;
 using torneTec.Veos.Components.PersistenceManager.Properties;
-using torneTec.Veos.Components.ValidationController.ET;
 using torneTec.Veos.Libraries.DataModel;
-using torneTec.Veos.Libraries.VeosCore.ErrorManagement;
-using torneTec.Veos.Libraries.VeosCore.Extensions;
 
 namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSteps
 {
@@ -166,10 +160,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 BusProtocolEnum protocol;
                 switch (cluster.Protocol)
                 {
-                    case BusProtocol.CAN:
+                    case BusProtocol.Can:
                         protocol = BusProtocolEnum.Can;
                         break;
-                    case BusProtocol.LIN:
+                    case BusProtocol.Lin:
                         protocol = BusProtocolEnum.Lin;
                         break;
                     case BusProtocol.Idealized:
