@@ -88,15 +88,16 @@ internal static class Program
         {
             Console.WriteLine("  communication package {0} {1} {2} {3}", package.Name, package.Id, package.PackageType, package.Protocol);
             foreach (var connection in package.SignalConnections)
-                Console.WriteLine("    connection {0} -> {1}",
-                    connection.OutSignalReference.HasValue ? connection.OutSignalReference.Value.Name : "-",
-                    connection.InSignalReference.HasValue ? connection.InSignalReference.Value.Name : "-");
+                Console.WriteLine("    connection {0} -> {1}", SignalName(connection.OutSignalReference), SignalName(connection.InSignalReference));
         }
 
         foreach (var configuration in application.RuntimeConfigurations)
             Console.WriteLine("  runtime configuration of {0}: drift {1} offset {2}", configuration.BusConnectedObjectReference.HasValue
                 ? configuration.BusConnectedObjectReference.Value.Name : "-", configuration.Drift, configuration.Offset);
     }
+
+    private static string SignalName<T>(Optional<T> signal) where T : class, ISignal =>
+        signal.HasValue ? signal.Value.Parent.ParentProcess.Name + "/" + signal.Value.Name : "-";
 
     private static void PrintConnectors(IBusConnectedObject owner)
     {
