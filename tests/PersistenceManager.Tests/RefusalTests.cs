@@ -7,6 +7,7 @@ using System.Xml;
 using torneTec.Veos.Components.ApplicationCoreServices.CryptographyService;
 using torneTec.Veos.Components.PersistenceManager.Exceptions;
 using torneTec.Veos.Components.PersistenceManager.Messages;
+using torneTec.Veos.Libraries.DataModel;
 using torneTec.Veos.Libraries.VeosCore.MessageHandling;
 using Xunit;
 
@@ -114,6 +115,26 @@ namespace PersistenceManager.Tests
                 Assert.IsType<PathTooLongException>(exception.InnerException);
                 Assert.Equal(path, host.LastMessage<FileSaveErrorMessage>().Parameters.Single());
                 Assert.False(File.Exists(path));
+            }
+        }
+
+        [Fact]
+        public void TwoVariableDescriptionsOfOneName_AreRefusedWhenCopiedBesideTheArchive()
+        {
+            using (var host = new TestHost())
+            {
+                var application = SampleApplication.Build(host);
+                var brake = application.ApplicationProcesses.Single(p => p.Name == "Brake");
+                var values = host.ModelController.ImmutableFactory;
+                using (var transaction = host.ModelController.ServiceFactory.GetTransaction(application, false, "duplicate", false))
+                    transaction.PersistenceManagerServiceProvider.GetApplicationProcessServices(brake).SetFileReferences(values.CreateApplicationProcessFileReferences(
+                        brake.FileReferences.DownloadFile, null, null, null, new IFileReference[0], new IFileReference[0], new IFileReference[0],
+                        new[] { values.CreateFileReference(host.WriteFile("Engine.sdf", "other variables"), new string[0]) }));
+
+                Assert.Throws<PersistenceManagerException>(() => host.PersistenceManager.SaveArchive(host.PathOf("out", "Sample.osa"), application));
+
+                Assert.Equal("Engine.sdf", host.LastMessage<DuplicatedVariableDescriptionFoundMessage>().Parameters[0].Split(' ')[0]);
+                Assert.NotNull(host.LastMessage<VariableDescriptionExportErrorMessage>());
             }
         }
     }
