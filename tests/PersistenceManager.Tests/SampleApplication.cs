@@ -151,6 +151,10 @@ namespace PersistenceManager.Tests
                 foreach (var connector in connectors)
                     services.GetBusConnectorChannelServices(connector, channel).Connect();
 
+                var spare = entities.CreateBusCluster(Guid.NewGuid());
+                applicationServices.AddBusCluster(spare);
+                services.GetBusClusterServices(spare).SetName("Spare");
+
                 var package = entities.CreateCommunicationPackage(Guid.NewGuid());
                 applicationServices.AddCommunicationPackage(package);
                 var packageServices = services.GetCommunicationPackageServices(package);
