@@ -53,7 +53,7 @@ namespace PersistenceManager.Tests
                         values.CreateTargetSimulationFileSettings(".map", ".dbg", ".so"), InstructionSetArchitecture.x64));
                     processServices.SetTargetSoftware(values.CreateTargetSoftware(0.001));
                     processServices.SetExperimentationConfiguration(values.CreateExperimentationConfiguration(
-                        values.CreateDsDaqService(true), values.CreateMotionService(), values.CreateBypassService(1, 4711),
+                        processName == "Engine" ? values.CreateDsDaqService(true) : null, values.CreateMotionService(), values.CreateBypassService(1, 4711),
                         values.CreateBusAccessService(), values.CreateRttService(0.01),
                         values.CreateXcpService(5555, new List<IMemorySegment> { values.CreateMemorySegment("ram", 1, 0x1000, 256) })));
                     processServices.SetFileReferences(values.CreateApplicationProcessFileReferences(

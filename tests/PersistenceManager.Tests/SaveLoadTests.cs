@@ -29,7 +29,10 @@ namespace PersistenceManager.Tests
                 Assert.Equal("binary of Engine", File.ReadAllText(loaded.ApplicationProcesses.First().FileReferences.DownloadFile.FullName));
                 Assert.NotEmpty(progress);
                 Assert.Contains("Brake", File.ReadAllText(host.PathOf("out", "Sample.dsbuild")));
-                Assert.Contains("Sample.osa", File.ReadAllText(host.PathOf("out", "Sample.sdf")));
+                var sdf = File.ReadAllText(host.PathOf("out", "Sample.sdf"));
+                Assert.Contains("Sample.osa", sdf);
+                Assert.Contains("Engine", sdf);
+                Assert.DoesNotContain("Brake", sdf); // no DsDaq service: not a real-time part
                 Assert.Contains("Engine", File.ReadAllText(host.PathOf("out", "Sample.xml")));
                 Assert.Equal("experiment of Brake", File.ReadAllText(host.PathOf("out", "Brake.file_file_reference")));
                 Assert.Equal("variables of Engine", File.ReadAllText(host.PathOf("out", "Engine.sdf")));
