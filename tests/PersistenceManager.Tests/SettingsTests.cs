@@ -65,14 +65,14 @@ namespace PersistenceManager.Tests
         {
             using (var host = new TestHost())
             {
-                var application = CreateDestroyTests.CreateApplicationWithProcess(host, "Demo", "Model.sdf");
+                var application = SampleApplication.Build(host, "Demo");
                 var options = host.PersistenceManager.CreateNewPersistenceSettings();
                 options.UpdateVariableDescriptions = update;
                 host.PersistenceManager.ApplySettings(options);
 
                 host.PersistenceManager.SaveArchive(host.PathOf("out", "Demo.osa"), application);
 
-                Assert.Equal(update, File.Exists(host.PathOf("out", "Model.sdf")));
+                Assert.Equal(update, File.Exists(host.PathOf("out", "Engine.sdf")));
                 Assert.Equal(update, host.LastMessage<CopyingVariableDescriptionsMessage>() != null);
             }
         }
@@ -82,14 +82,14 @@ namespace PersistenceManager.Tests
         {
             using (var host = new TestHost())
             {
-                var application = CreateDestroyTests.CreateApplicationWithProcess(host, "Demo", "Model.sdf");
+                var application = SampleApplication.Build(host, "Demo");
                 var options = host.PersistenceManager.CreateNewPersistenceSettings();
                 options.SuppressMessages = true;
                 host.PersistenceManager.ApplySettings(options);
 
                 host.PersistenceManager.SaveArchive(host.PathOf("out", "Demo.osa"), application);
 
-                Assert.True(File.Exists(host.PathOf("out", "Model.sdf")));
+                Assert.True(File.Exists(host.PathOf("out", "Engine.sdf")));
                 Assert.Null(host.LastMessage<CopyingVariableDescriptionsMessage>());
                 Assert.NotNull(host.LastMessage<SimulationSystemSavedMessage>());
             }

@@ -95,7 +95,7 @@ namespace PersistenceManager.Tests
                 var options = host.PersistenceManager.CreateNewPersistenceSettings();
                 options.PerformValidation = false;
                 host.PersistenceManager.ApplySettings(options);
-                host.PersistenceManager.SaveArchive(path, CreateDestroyTests.CreateApplicationWithProcess(host, "Demo"));
+                host.PersistenceManager.SaveArchive(path, SampleApplication.Build(host, "Demo"));
                 VeosMessageForwarder.Default.Clear();
 
                 Assert.Throws<PersistenceManagerException>(() => host.PersistenceManager.LoadArchive(path));
