@@ -3,10 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using torneTec.Veos.Components.ModelController.Factories;
 using torneTec.Veos.Components.ModelController.TransactionManagement;
 using torneTec.Veos.Libraries.DataModel;
+using torneTec.Veos.Libraries.VeosCore.FileVerification;
 
 namespace torneTec.Veos.Components
 {
@@ -168,13 +168,8 @@ namespace torneTec.Veos.Components.ModelController.Factories
         public IIdealizedBusConnectorSettings CreateIdealizedBusConnectorSettings(ulong? defaultBaudRate) => new IdealizedBusConnectorSettings(defaultBaudRate);
 
         /// <summary>Refers to a copy of the file in a folder of the host's, with its SHA-512 checksum (lowercase hex).</summary>
-        public IFileReference CreateFileReference(string fullName, string[] preferredRelativePath)
-        {
-            using (var stream = File.OpenRead(fullName))
-            {
-                return CreateFileReference(fullName, preferredRelativePath, Convert.ToHexStringLower(SHA512.HashData(stream)), ChecksumAlgorithm.SHA512);
-            }
-        }
+        public IFileReference CreateFileReference(string fullName, string[] preferredRelativePath) =>
+            CreateFileReference(fullName, preferredRelativePath, FileVerificationService.ComputeHash(fullName), ChecksumAlgorithm.SHA512);
 
         /// <summary>Refers to a copy of the file in a folder of the host's (the original may be deleted later), with the given checksum.</summary>
         public IFileReference CreateFileReference(string fullName, string[] preferredRelativePath, string checksumValue, ChecksumAlgorithm checksumAlgorithm)
