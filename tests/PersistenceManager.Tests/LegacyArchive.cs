@@ -13,7 +13,7 @@ namespace PersistenceManager.Tests
 {
     /// <summary>
     /// Writes an OSA archive of version 4.3, 4.4 or 4.5 from that version's schema classes, signed with the stand-in's key
-    /// for that version: application "Legacy" with processes "Controller" and "Plant" and target machine "Machine".
+    /// for that version: application "Legacy" with processes "Controller" and "Plant", target machine "Machine" and a cluster without channels.
     /// </summary>
     internal sealed class LegacyArchive
     {
@@ -53,7 +53,7 @@ namespace PersistenceManager.Tests
                 SourceContainer = Source(),
                 ApplicationProcesses = new[] { Reference("ApplicationProcesses", Process("Controller")), Reference("ApplicationProcesses", Process("Plant")) },
                 TargetMachines = new[] { Reference("TargetMachines", Machine("Machine")) },
-                BusClusters = new[] { Cluster("Can", "Controller", "Plant"), Cluster("Ethernet", "Controller", "Machine") },
+                BusClusters = new[] { Cluster("Can", "Controller", "Plant"), Cluster("Ethernet", "Controller", "Machine"), Cluster("Lin") },
                 CommunicationPackages = new[]
                 {
                     New("CommunicationPackageSerializable", new
@@ -209,7 +209,7 @@ namespace PersistenceManager.Tests
         private object Cluster(string protocol, params string[] owners) => New("BusClusterSerializable", new
         {
             Id = Key(protocol + "Cluster"), Name = protocol + "Cluster", ForeignReference = "ClusterRef", Protocol = protocol,
-            Channels = new[]
+            Channels = owners.Length == 0 ? null : new[]
             {
                 New("BusChannelSerializable", new
                 {

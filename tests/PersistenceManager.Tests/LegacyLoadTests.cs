@@ -65,7 +65,7 @@ namespace PersistenceManager.Tests
                 AssertFiles(new[] { "images/Machine.img" }, machine.FileReferences.MachineApplicationFiles, "/Machine/");
                 Assert.Equal("Machine.atm", machine.FileReferences.DescriptionFile.Value.Name);
 
-                Assert.Equal(new[] { "CanCluster Can: CanChannel Controller/Can Plant/Can", "EthernetCluster Ethernet: EthernetChannel Controller/Ethernet Machine/Ethernet" }, Clusters(application));
+                Assert.Equal(new[] { "CanCluster Can: CanChannel Controller/Can Plant/Can", "EthernetCluster Ethernet: EthernetChannel Controller/Ethernet Machine/Ethernet", "LinCluster Lin: " }, Clusters(application));
                 var package = application.CommunicationPackages.Single();
                 Assert.Equal(("Package", CommunicationPackageType.UserCommunicationPackage, CommunicationProtocol.NonBlockingCommunication),
                     (package.Name, package.PackageType, package.Protocol));
@@ -92,7 +92,7 @@ namespace PersistenceManager.Tests
                 Assert.All(Parts(original).Where(p => p.Key != "/Legacy.ssd"), p => Assert.Equal(p.Value, savedParts[p.Key]));
                 Assert.Equal(new[] { "Controller", "Plant" }, application.ApplicationProcesses.Where(p => p.IsReadOnly && p.Version == "http://www.tornetec.de/VEOS4.5/VPU").Select(p => p.Name));
                 Assert.True(application.TargetMachines.Single().IsReadOnly);
-                Assert.Equal(2, Clusters(application).Count());
+                Assert.Equal(3, Clusters(application).Count());
                 Assert.Equal(LegacyArchive.Id("Plant/In"), application.CommunicationPackages.Single().SignalConnections.Single().InSignalReference.Value.Id);
             }
         }

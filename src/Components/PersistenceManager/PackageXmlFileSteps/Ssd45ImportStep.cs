@@ -184,7 +184,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 var protocolType = Convert2ModelProtocolType(xmlCluster);
                 var cluster = this.BuildCluster(xmlCluster, protocolType);
 
-                foreach (var busChannel in xmlCluster.Channels)
+                foreach (var busChannel in xmlCluster.Channels ?? new BusChannelSerializable[0])
                 {
                     var channel = this.BuildChannel(protocolType, cluster, busChannel);
                     this.BuildBusConnectionSteps(busChannel, channel);

@@ -198,7 +198,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         clusterServices.SetName(cluster.Name);
         clusterServices.SetForeignReference(cluster.ForeignReference);
 
-        foreach (var channel in cluster.Channels)
+        foreach (var channel in cluster.Channels ?? new BusChannelSerializable[0])
         {
           var channelId = Guid.Parse(channel.Id);
           var channelObject = modelController.EntityFactory.CreateBusChannel(channelId);

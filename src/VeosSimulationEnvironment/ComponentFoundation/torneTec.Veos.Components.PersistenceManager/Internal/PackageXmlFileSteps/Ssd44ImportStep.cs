@@ -185,7 +185,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
 				IBusCluster cluster = BuildCluster(xmlCluster, protocolType);
 
-				foreach (BusChannelSerializable busChannel in xmlCluster.Channels)
+				foreach (BusChannelSerializable busChannel in xmlCluster.Channels ?? new BusChannelSerializable[0])
 				{
 					IBusChannel channel = BuildChannel(protocolType, cluster, busChannel);
 
