@@ -69,6 +69,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// </summary>
         private void ReadMetaData()
         {
+            targetMachineServices.SetName(Domain.Name);
+            targetMachineServices.SetForeignReference(Domain.ForeignReference);
+            targetMachineServices.SetStepSize(Domain.StepSize);
+            targetMachineServices.SetMemorySize(Domain.MemorySize);
+            targetMachineServices.SetNumberOfCpuCores(Domain.NumberOfCpuCores);
             if (Domain.MetaData == null) return;
 
             var contentInfo = Domain.MetaData.ContentInfo ?? new string[0];
@@ -84,11 +89,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                                                                                         contentInfo,
                                                                                         preCompilationInfo);
             targetMachineServices.SetMetaData(modelMetaData);
-            targetMachineServices.SetName(Domain.Name);
-            targetMachineServices.SetForeignReference(Domain.ForeignReference);
-            targetMachineServices.SetStepSize(Domain.StepSize);
-            targetMachineServices.SetMemorySize(Domain.MemorySize);
-            targetMachineServices.SetNumberOfCpuCores(Domain.NumberOfCpuCores);
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ChecksumAlgorithmEnum.SHA256:
                 case ChecksumAlgorithmEnum.SHA384:
                 case ChecksumAlgorithmEnum.SHA512:
-                    if (!VerificationServiceSha512.VerifyHashForFile(xmlFileReference.Checksum.Value, viableTempPath))
+                    if (!VerificationServiceFor(xmlFileReference.Checksum.Algorithm).VerifyHashForFile(xmlFileReference.Checksum.Value, viableTempPath))
                     {
                         VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Resources.InvalidFileChecksum));
                         throw new Exceptions.PersistenceManagerException(Resources.InvalidFileChecksum, viableTempPath);

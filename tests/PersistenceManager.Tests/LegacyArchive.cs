@@ -13,7 +13,8 @@ namespace PersistenceManager.Tests
 {
     /// <summary>
     /// Writes an OSA archive of version 4.3, 4.4 or 4.5 from that version's schema classes, signed with the stand-in's key
-    /// for that version: application "Legacy" with processes "Controller" and "Plant", target machine "Machine" and a cluster without channels.
+    /// for that version: application "Legacy" with processes "Controller" and "Plant", target machine "Machine" without meta data, a cluster without channels,
+    /// and SHA-256 (variable descriptions), SHA-384 (machine application) and SHA-512 (other) checksums.
     /// </summary>
     internal sealed class LegacyArchive
     {
@@ -143,7 +144,7 @@ namespace PersistenceManager.Tests
                     SymbolTableFile = Attach(folder, name + ".map"),
                     CodeCoverageFile = Attach(folder, name + ".cov"),
                     DebugSymbolFile = Attach(folder, "bin/" + name + ".pdb"),
-                    VariableDescriptions = new[] { Attach(folder, name + ".a2l") },
+                    VariableDescriptions = new[] { Attach(folder, name + ".a2l", "SHA256") },
                     CustomFiles = new[] { Attach(folder, "data/config/" + name + ".cfg") },
                     ExperimentationFiles = new[] { Attach(folder, name + ".ini") },
                     CustomDownloadFiles = new[] { Attach(folder, "bin/" + name + "Plugin.so") },
@@ -158,9 +159,9 @@ namespace PersistenceManager.Tests
             {
                 Id = Key(name), Name = name, ForeignReference = name + "Ref",
                 BusConnectors = new[] { EthernetConnector(name) },
-                MetaData = ProcessMetaData(), MemorySize = 2048, NumberOfCpuCores = 2,
+                MemorySize = 2048, NumberOfCpuCores = 2,
                 HypervisorConnectionSettings = New("HypervisorConnectionSettingsSerializable", new { MacRange = "2 0 0 0 1 0", ConnectionType = "Bridged" }),
-                FileReferences = New("TargetMachineFileReferencesSerializable", new { MachineApplicationFiles = new[] { Attach(folder, "images/" + name + ".img") } }),
+                FileReferences = New("TargetMachineFileReferencesSerializable", new { MachineApplicationFiles = new[] { Attach(folder, "images/" + name + ".img", "SHA384") } }),
                 SourceContainer = Source(), StepSize = 0.01,
             }));
         }
@@ -241,7 +242,7 @@ namespace PersistenceManager.Tests
         });
 
         /// <summary>Packs an attached file beside the description part in <paramref name="folder"/> and refers to it.</summary>
-        private object Attach(string folder, string relativePath)
+        private object Attach(string folder, string relativePath, string algorithm = "SHA512")
         {
             var content = Encoding.UTF8.GetBytes(Content(folder + relativePath));
             using (var stream = package.CreatePart(new Uri(folder + relativePath, UriKind.Relative), "application/octet-stream").GetStream())
@@ -254,7 +255,8 @@ namespace PersistenceManager.Tests
             {
                 Name = Path.GetFileName(relativePath),
                 PreferredRelativePath = directories == "" ? null : directories.Split('/'),
-                Checksum = New("ChecksumSerializable", new { Value = Convert.ToHexStringLower(SHA512.HashData(content)), Algorithm = "SHA512" }),
+                Checksum = New("ChecksumSerializable", new { Value = Convert.ToHexStringLower(algorithm == "SHA256" ? SHA256.HashData(content)
+                    : algorithm == "SHA384" ? SHA384.HashData(content) : SHA512.HashData(content)), Algorithm = algorithm }),
             });
         }
 

@@ -54,9 +54,10 @@ namespace PersistenceManager.Tests
                     new[] { files.DownloadFile, files.SymbolTableFile.Value, files.DebugSymbolFile.Value, files.CodeCoverageFile.Value }
                         .Concat(files.CustomFiles).Concat(files.CustomDownloadFiles).Concat(files.ExperimentationFiles).Concat(files.VariableDescriptions), "/Controller/");
                 Assert.Equal("Controller.vpu", files.DescriptionFile.Value.Name);
+                Assert.Equal(ChecksumAlgorithm.SHA256, files.VariableDescriptions.Single().Checksum.Algorithm);
 
                 var machine = application.TargetMachines.Single();
-                Assert.Equal((LegacyArchive.Id("Machine"), "Machine", true, 2048u, (ushort)2, 0.01), (machine.Id, machine.Name, machine.IsReadOnly, machine.MemorySize, machine.NumberOfCpuCores, machine.StepSize));
+                Assert.Equal((LegacyArchive.Id("Machine"), "Machine", "MachineRef", true, 2048u, (ushort)2, 0.01), (machine.Id, machine.Name, machine.ForeignReference, machine.IsReadOnly, machine.MemorySize, machine.NumberOfCpuCores, machine.StepSize));
                 Assert.Equal(ConnectionType.Bridged, machine.HypervisorConnectionSettings.ConnectionType);
                 Assert.Equal(new byte[] { 2, 0, 0, 0, 1, 0 }, machine.HypervisorConnectionSettings.MacRange);
                 var ethernet = (IEthBusConnectorSettings)machine.BusConnectors.Single().BusConnectorSettings;
@@ -64,6 +65,7 @@ namespace PersistenceManager.Tests
                 Assert.Equal((true, false, 500000ul), (ethernet.EnableOffloadChecksumIPv4, ethernet.EnableOffloadChecksumICMP, ethernet.DefaultBaudRate));
                 AssertFiles(new[] { "images/Machine.img" }, machine.FileReferences.MachineApplicationFiles, "/Machine/");
                 Assert.Equal("Machine.atm", machine.FileReferences.DescriptionFile.Value.Name);
+                Assert.Equal(ChecksumAlgorithm.SHA384, machine.FileReferences.MachineApplicationFiles.Single().Checksum.Algorithm);
 
                 Assert.Equal(new[] { "CanCluster Can: CanChannel Controller/Can Plant/Can", "EthernetCluster Ethernet: EthernetChannel Controller/Ethernet Machine/Ethernet", "LinCluster Lin: " }, Clusters(application));
                 var package = application.CommunicationPackages.Single();
@@ -109,12 +111,11 @@ namespace PersistenceManager.Tests
         private static IEnumerable<string> Clusters(IExecutableApplication application) => application.BusClusters.Select(c => $"{c.Name} {c.Protocol}: " +
             string.Join(", ", c.Channels.Select(ch => ch.Name + " " + string.Join(" ", ch.ConnectorReferences.Select(r => r.Parent.Name + "/" + r.Name)))));
 
-        /// <summary>Checks the files' preferred relative paths and names, and that each holds its content from the archive with its checksum.</summary>
+        /// <summary>Checks the files' preferred relative paths and names, and that each holds its content from the archive.</summary>
         private static void AssertFiles(string[] expected, IEnumerable<IFileReference> files, string folder)
         {
             Assert.Equal(expected, files.Select(f => Path.Combine(f.PreferredRelativePath.Append(f.Name).ToArray())));
             Assert.All(files.Zip(expected), f => Assert.Equal(LegacyArchive.Content(folder + f.Second), File.ReadAllText(f.First.FullName)));
-            Assert.All(files, f => Assert.Equal(ChecksumAlgorithm.SHA512, f.Checksum.Algorithm));
         }
 
         private static Dictionary<string, byte[]> Parts(string archive)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using torneTec.Veos.Components.ModelController.Extensions;
 using torneTec.Veos.Libraries.DataModel;
@@ -62,12 +63,14 @@ namespace PersistenceManager.Tests
                         new List<IFileReference>
                         {
                             values.CreateFileReference(host.WriteFile(processName + ".file_file_reference", "experiment of " + processName), new[] { "exp" }),
-                            values.CreateFileReference(host.WriteFile(processName + ".mis_file_reference", "layout of " + processName), new[] { "exp" }),
+                            values.CreateFileReference(host.WriteFile(processName + ".mis_file_reference", "layout of " + processName), new[] { "exp" },
+                                Convert.ToHexStringLower(SHA256.HashData(Encoding.UTF8.GetBytes("layout of " + processName))), ChecksumAlgorithm.SHA256),
                         },
                         new List<IFileReference>
                         {
                             values.CreateFileReference(host.WriteFile(processName + ".trz", "trace of " + processName), new[] { "vd" }),
                             values.CreateFileReference(host.WriteFile(processName + ".sdf", "variables of " + processName), new[] { "vd" }),
+                            values.CreateFileReference(host.WriteFile(processName + ".daq", "acquisition of " + processName), new[] { "vd" }),
                         }));
 
                     var portGroup = entities.CreatePortGroup(Guid.NewGuid());
@@ -130,7 +133,8 @@ namespace PersistenceManager.Tests
                 machineServices.SetMetaData(values.CreateProcessMetaData(Date, "author", "machine", "tool", Date, "os", "1", new string[0], new string[0]));
                 machineServices.SetHypervisorConnectionSettings(values.CreateHypervisorConnectionSettings(ConnectionType.Bridged, new byte[] { 2, 0, 0, 0, 0, 9 }));
                 machineServices.SetTargetMachineFileReferences(values.CreateTargetMachineFileReferences(
-                    new List<IFileReference> { values.CreateFileReference(host.WriteFile("image.bin", "machine image"), new[] { "images" }) }));
+                    new List<IFileReference> { values.CreateFileReference(host.WriteFile("image.bin", "machine image"), new[] { "images" },
+                        Convert.ToHexStringLower(SHA384.HashData(Encoding.UTF8.GetBytes("machine image"))), ChecksumAlgorithm.SHA384) }));
                 var ethernet = entities.CreateBusConnector(Guid.NewGuid());
                 machineServices.AddBusConnector(ethernet);
                 var ethernetServices = services.GetBusConnectorServices(ethernet);

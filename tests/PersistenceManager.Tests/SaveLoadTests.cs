@@ -25,12 +25,13 @@ namespace PersistenceManager.Tests
                 var loaded = host.PersistenceManager.LoadArchive(osa, (sender, e) => progress.Add(e.ProgressPercentage));
 
                 // a 5.0 load keeps the compressed-trace variable descriptions only
-                Assert.Equal(SampleApplication.Describe(application, f => f.FileType != FileType.sdf), SampleApplication.Describe(loaded));
+                Assert.Equal(SampleApplication.Describe(application, f => f.FileType != FileType.sdf && f.FileType != FileType.DAQ), SampleApplication.Describe(loaded));
                 Assert.Equal("binary of Engine", File.ReadAllText(loaded.ApplicationProcesses.First().FileReferences.DownloadFile.FullName));
                 Assert.NotEmpty(progress);
                 Assert.Contains("Brake", File.ReadAllText(host.PathOf("out", "Sample.dsbuild")));
                 var sdf = File.ReadAllText(host.PathOf("out", "Sample.sdf"));
                 Assert.Contains("Sample.osa", sdf);
+                Assert.Contains("ApplicationMode=\"1\"", sdf); // DAQ variable descriptions
                 Assert.Contains("Engine", sdf);
                 Assert.DoesNotContain("Brake", sdf); // no DsDaq service: not a real-time part
                 Assert.Contains("Engine", File.ReadAllText(host.PathOf("out", "Sample.xml")));

@@ -62,6 +62,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                         xmlSerializer.Serialize(xmlWriter, Domain);
 
                         xmlWriter.WriteEndDocument();
+                        xmlWriter.Flush();
 
                         var signModel = new XmlDocument();
                         stream.Seek(0, SeekOrigin.Begin);
@@ -72,6 +73,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                             throw new PersistenceManagerException(Properties.Resources.SigningFailed);
                         }
                         stream.Seek(0, SeekOrigin.Begin);
+                        stream.SetLength(0);
                         signModel.Save(stream);
                     }
                 }

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 
 namespace torneTec.Veos.Libraries.VeosCore.FileVerification
 {
-    public enum HashType { Sha1, Sha512 }
+    public enum HashType { Sha1, Sha256, Sha384, Sha512 }
 
     public interface IFileVerificationService
     {
@@ -28,7 +28,8 @@ namespace torneTec.Veos.Libraries.VeosCore.FileVerification
         {
             using (var stream = File.OpenRead(filePath))
             {
-                byte[] hash = hashType == HashType.Sha1 ? SHA1.HashData(stream) : SHA512.HashData(stream);
+                byte[] hash = hashType == HashType.Sha1 ? SHA1.HashData(stream) : hashType == HashType.Sha256 ? SHA256.HashData(stream)
+                    : hashType == HashType.Sha384 ? SHA384.HashData(stream) : SHA512.HashData(stream);
                 return Convert.ToHexString(hash).ToLowerInvariant();
             }
         }

@@ -655,7 +655,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ChecksumAlgorithmEnum.SHA384:
                 case ChecksumAlgorithmEnum.SHA512:
                     {
-                        bool fileHashValid = VerificationServiceSha512.VerifyHashForFile(xmlChecksum.Value, filePath);
+                        bool fileHashValid = VerificationServiceFor(xmlChecksum.Algorithm).VerifyHashForFile(xmlChecksum.Value, filePath);
                         if (!fileHashValid)
                         {
                             VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Resources.InvalidFileChecksum));

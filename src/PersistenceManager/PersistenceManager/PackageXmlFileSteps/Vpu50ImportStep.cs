@@ -657,7 +657,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ChecksumAlgorithmEnum.SHA256:
                 case ChecksumAlgorithmEnum.SHA384:
                 case ChecksumAlgorithmEnum.SHA512:
-                    if (!VerificationServiceSha512.VerifyHashForFile(xmlChecksum.Value, filePath))
+                    if (!VerificationServiceFor(xmlChecksum.Algorithm).VerifyHashForFile(xmlChecksum.Value, filePath))
                     {
                         VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Resources.InvalidFileChecksum));
                         throw new PersistenceManagerException(Resources.InvalidFileChecksum, filePath);

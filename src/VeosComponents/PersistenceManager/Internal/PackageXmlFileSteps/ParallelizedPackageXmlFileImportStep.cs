@@ -24,6 +24,22 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
     protected readonly IFileVerificationService VerificationServiceSha512 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha512);
     protected readonly IFileVerificationService VerificationServiceSha1 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha1);
+    protected readonly IFileVerificationService VerificationServiceSha256 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha256);
+    protected readonly IFileVerificationService VerificationServiceSha384 = FileVerificationService.CreateNewFileVerificationService(HashType.Sha384);
+
+    /// <summary>The verification service for a checksum algorithm of any schema version (SHA256, SHA384 or SHA512).</summary>
+    protected IFileVerificationService VerificationServiceFor(Enum checksumAlgorithm)
+    {
+      switch (checksumAlgorithm.ToString())
+      {
+        case "SHA256":
+          return VerificationServiceSha256;
+        case "SHA384":
+          return VerificationServiceSha384;
+        default:
+          return VerificationServiceSha512;
+      }
+    }
 
     protected ParallelizedPackageXmlFileImportStep(ImportData<TObjectType> importData, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServices)
       : base(importData, applicationCoreServices)

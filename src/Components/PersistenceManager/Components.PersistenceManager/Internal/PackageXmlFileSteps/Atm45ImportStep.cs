@@ -49,6 +49,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private void ReadMetaData()
         {
+            targetMachineServices.SetName(Domain.Name);
+            targetMachineServices.SetForeignReference(Domain.ForeignReference);
+            targetMachineServices.SetStepSize(Domain.StepSize);
+            targetMachineServices.SetMemorySize(Domain.MemorySize);
+            targetMachineServices.SetNumberOfCpuCores(Domain.NumberOfCpuCores);
             if (Domain.MetaData == null)
             {
                 return;
@@ -68,11 +73,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                                                                                   preCompilationInfo);
 
             targetMachineServices.SetMetaData(metaData);
-            targetMachineServices.SetName(Domain.Name);
-            targetMachineServices.SetForeignReference(Domain.ForeignReference);
-            targetMachineServices.SetStepSize(Domain.StepSize);
-            targetMachineServices.SetMemorySize(Domain.MemorySize);
-            targetMachineServices.SetNumberOfCpuCores(Domain.NumberOfCpuCores);
         }
 
         private void ReadSourceContainer()
@@ -248,7 +248,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ChecksumAlgorithmEnum.SHA256:
                 case ChecksumAlgorithmEnum.SHA384:
                 case ChecksumAlgorithmEnum.SHA512:
-                    if (!VerificationServiceSha512.VerifyHashForFile(xmlFileReference.Checksum.Value, destination))
+                    if (!VerificationServiceFor(xmlFileReference.Checksum.Algorithm).VerifyHashForFile(xmlFileReference.Checksum.Value, destination))
                     {
                         VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Resources.InvalidFileChecksum));
                         throw new PersistenceManagerException(Resources.InvalidFileChecksum,

@@ -36,7 +36,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.Tools.IO
             }
 
             IsMultiProcessorSystem = multiProcessorCount > 1;
-            ApplicationMode = (modeCount % 1);
+            ApplicationMode = (modeCount > 0 ? 1 : 0);
         }
 
         public void FilterNonRealtimeParts()

@@ -586,7 +586,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             case ChecksumAlgorithmEnum.SHA256:
             case ChecksumAlgorithmEnum.SHA384:
             case ChecksumAlgorithmEnum.SHA512:
-               if (!VerificationServiceSha512.VerifyHashForFile(xmlFileReference.Checksum.Value, destinationFilePath))
+               if (!VerificationServiceFor(xmlFileReference.Checksum.Algorithm).VerifyHashForFile(xmlFileReference.Checksum.Value, destinationFilePath))
                {
                   VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Properties.Resources.InvalidFileChecksum));
                   throw new PersistenceManagerException(
