@@ -95,7 +95,7 @@ namespace torneTec.Veos.Components
                 RpApplicationCoreServices.ApplicationEnvironment.GetApplicationName(),
                 RpApplicationCoreServices.ApplicationEnvironment.GetApplicationVersion());
 
-            PersistenceManager.ApplicationCoreServiecs = RpApplicationCoreServices;
+            PersistenceManager.ApplicationCoreServices = RpApplicationCoreServices;
             PersistenceManager.ServiceLock = new Mutex(false, ApplicationName + ModuleName + ProductVersionString);
         }
 

@@ -83,9 +83,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
         /// Gets or sets the application core services.
         /// </summary>
         /// <value>
-        /// The application core serviecs.
+        /// The application core services.
         /// </value>
-        public IApplicationCoreServices ApplicationCoreServiecs { get; set; }
+        public IApplicationCoreServices ApplicationCoreServices { get; set; }
 
         /// <summary>
         /// Creates the new persistence settings.
@@ -182,7 +182,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
                             package,
                             transaction,
                             ModelController,
-                            ApplicationCoreServiecs,
+                            ApplicationCoreServices,
                             settings);
                         
                         StepBase.Execute(osaImportStep, onProgressChanged);
@@ -305,7 +305,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
                     FileAccess.ReadWrite,
                     FileShare.None))
                 {
-                    var osaExportStep = new OsaExportStep(application, ApplicationCoreServiecs, package, normalizedPath);
+                    var osaExportStep = new OsaExportStep(application, ApplicationCoreServices, package, normalizedPath);
 
                     StepBase.Execute(osaExportStep, onProgressChanged);
 

@@ -7,9 +7,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Messages
         public FileAccessDeniedMessage(string filePath) : base(Severity.Error)
         {
             DialogFormat = DialogFormat.AllButLogFile;
-            MainModuleNumber = 99;
-            SubModuleNumber = 1800;
-            ModuleName = "PersistenceManager";
+            MainModuleNumber = PersistenceManagerComponent.MainModuleNumber;
+            SubModuleNumber = PersistenceManagerComponent.SubModuleNumber;
+            ModuleName = PersistenceManagerComponent.ModuleName;
             MessageCode = 18;
             AddParameterFileLink(filePath);
         }

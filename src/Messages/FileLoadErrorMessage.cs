@@ -7,9 +7,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Messages
         public FileLoadErrorMessage(string filePath)
             : base(Severity.Error)
         {
-            ModuleName = "PersistenceManager";
-            MainModuleNumber = 99;
-            SubModuleNumber = 1800;
+            ModuleName = PersistenceManagerComponent.ModuleName;
+            MainModuleNumber = PersistenceManagerComponent.MainModuleNumber;
+            SubModuleNumber = PersistenceManagerComponent.SubModuleNumber;
             MessageCode = 7;
             DialogFormat = DialogFormat.AllButLogFile;
             AddParameterFileLink(filePath);

@@ -7,9 +7,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Messages
         public ReferenceNotFoundMessage(string reference)
             : base(Severity.Error)
         {
-            ModuleName = "PersistenceManager";
-            MainModuleNumber = 99;
-            SubModuleNumber = 1800;
+            ModuleName = PersistenceManagerComponent.ModuleName;
+            MainModuleNumber = PersistenceManagerComponent.MainModuleNumber;
+            SubModuleNumber = PersistenceManagerComponent.SubModuleNumber;
             MessageCode = 24;
             DialogFormat = DialogFormat.AllButLogFile;
             AddParameter(reference);

@@ -9,9 +9,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Messages
             Guid simulationSystemLink, string filePath) : base(Severity.Info)
         {
             DialogFormat = DialogFormat.AllButLogFile;
-            MainModuleNumber = 99;
-            SubModuleNumber = 1800;
-            ModuleName = "PersistenceManager";
+            MainModuleNumber = PersistenceManagerComponent.MainModuleNumber;
+            SubModuleNumber = PersistenceManagerComponent.SubModuleNumber;
+            ModuleName = PersistenceManagerComponent.ModuleName;
             MessageCode = 2;
             AddParameter(simulationSystemName, simulationSystemLink);
             AddParameterFileLink(filePath);

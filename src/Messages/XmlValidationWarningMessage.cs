@@ -8,9 +8,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Messages
             : base(Severity.Warning)
         {
             DialogFormat = DialogFormat.AllButLogFile;
-            MainModuleNumber = 99;
-            SubModuleNumber = 1800;
-            ModuleName = "PersistenceManager";
+            MainModuleNumber = PersistenceManagerComponent.MainModuleNumber;
+            SubModuleNumber = PersistenceManagerComponent.SubModuleNumber;
+            ModuleName = PersistenceManagerComponent.ModuleName;
             MessageCode = 16;
             AddParameter(xmlValidationWarningMessage);
         }

@@ -82,7 +82,7 @@ namespace PersistenceManager.Tests
             {
                 MemorySegments = new[] { New("MemorySegmentSerializable", new { SegmentName = "Ram", ContinuousNumber = 1, StartAddress = 4096, SizeInBytes = 256 }) },
             });
-            Set(xcp, version == "4.3" ? "TcpPort1" : "TcpPort", 17000);
+            Set(xcp, "TcpPort", 17000);
             var fileSettings = New("TargetSimulationFileSettingsSerializable", new { MapFileExtension = ".map", DebugFileExtension = ".pdb" });
             var module = New("TargetSimulationModuleSerializable", new
             {

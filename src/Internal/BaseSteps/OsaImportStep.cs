@@ -22,15 +22,15 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps
         /// <param name="currentTransaction">The current ModelController transaction.</param>
         /// <param name="package">The VEOS application archive package.</param>
         /// <param name="modelController">Interface to model controller.</param>
-        /// <param name="applicationCoreServiecs">Application core services.</param>
+        /// <param name="applicationCoreServices">Application core services.</param>
         /// <param name="persistenceOptions">The persistence options used to control the persistence behavior.</param>
-        public OsaImportStep(IExecutableApplication application, Package package, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs, IPersistenceOptions persistenceOptions)
+        public OsaImportStep(IExecutableApplication application, Package package, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices, IPersistenceOptions persistenceOptions)
         {
             this.application = application;
             this.basePackage = package;
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
-            this.applicationCoreServiecs = applicationCoreServiecs;
+            this.applicationCoreServices = applicationCoreServices;
             this.persistenceOptions = persistenceOptions;
         }
 
@@ -46,7 +46,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps
                     var filename = Path.GetFileNameWithoutExtension(part.Uri.ToString());
                     ((IFileSystemObjectServices)this.currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices()).SetFileSystemIdentifier(Uri.UnescapeDataString(filename));
 
-                    var ssdFileStep = PackageXmlFileStepFactory.CreateImportStep(this.application, part, this.currentTransaction, this.modelController, this.applicationCoreServiecs, this.persistenceOptions);
+                    var ssdFileStep = PackageXmlFileStepFactory.CreateImportStep(this.application, part, this.currentTransaction, this.modelController, this.applicationCoreServices, this.persistenceOptions);
                     ssdFileStep.Parent = this;
                     this.PostSteps.Add(ssdFileStep);
 
@@ -78,7 +78,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps
         /// <summary>
         /// Application core services.
         /// </summary>
-        private readonly IApplicationCoreServices applicationCoreServiecs;
+        private readonly IApplicationCoreServices applicationCoreServices;
 
         /// <summary>
         /// Persistence options used to control persistence behavior.

@@ -28,7 +28,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps
 
     internal struct PortConnection
     {
-      public PortConnectionIdentity Incomming { get; set; }
+      public PortConnectionIdentity Incoming { get; set; }
       public PortConnectionIdentity Outgoing { get; set; }
       public ICommunicationPackage CommPkg { get; set; }
       public Guid Id { get; set; }
@@ -50,7 +50,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps
       {
         var commPkg = busConnection.CommPkg;
 
-        var inPort = this.FindInPortElement(busConnection.Incomming);
+        var inPort = this.FindInPortElement(busConnection.Incoming);
         if (inPort == null)
         {
           break;

@@ -29,8 +29,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <param name="importData">The <see cref="ImportData"/> of the exported object.</param>
         /// <param name="currentTransaction">The current <see cref="ITransaction"/>.</param>
         /// <param name="modelController">The <see cref="IModelController"/> instance.</param>
-        /// <param name="applicationCoreServiecs">The <see cref="IApplicationCoreServices"/> instance.</param>
-        public Atm44ImportStep(ImportData<ITargetMachine> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs) : base(importData, applicationCoreServiecs)
+        /// <param name="applicationCoreServices">The <see cref="IApplicationCoreServices"/> instance.</param>
+        public Atm44ImportStep(ImportData<ITargetMachine> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices) : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -50,7 +50,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ReadBusConnectors();
             ReadSourceContainer();
             ReadHypervisorConnectionSettings();
-            ReadFileRefences();
+            ReadFileReferences();
             ReadDescriptionFile();
         }
 
@@ -197,7 +197,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <summary>
         /// Constructs the target machine file references from persistence.
         /// </summary>
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             ICollection<IFileReference> fileReferences = new List<IFileReference>();
             var machineApplicationFiles = Domain.FileReferences.MachineApplicationFiles ??

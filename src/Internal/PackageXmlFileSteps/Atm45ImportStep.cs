@@ -27,8 +27,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         public Atm45ImportStep(ImportData<ITargetMachine> importData,
                                ITransaction currentTransaction,
                                IModelController modelController,
-                               IApplicationCoreServices applicationCoreServiecs) : base(importData,
-                                                                                        applicationCoreServiecs)
+                               IApplicationCoreServices applicationCoreServices) : base(importData,
+                                                                                        applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -43,7 +43,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ReadBusConnectors();
             ReadSourceContainer();
             ReadHypervisorConnectionSettings();
-            ReadFileRefences();
+            ReadFileReferences();
             ReadDescriptionFile();
         }
 
@@ -211,7 +211,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             targetMachineServices.SetDescriptionFile(fileRefernce);
         }
 
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             ICollection<IFileReference> fileRefenceCollection = new List<IFileReference>();
 

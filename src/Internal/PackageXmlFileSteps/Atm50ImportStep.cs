@@ -43,8 +43,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <param name="importData">The data object for importing.</param>
         /// <param name="currentTransaction">The current persistence manager transaction.</param>
         /// <param name="modelController">The model controller.</param>
-        /// <param name="applicationCoreServiecs">Core services.</param>
-        public Atm50ImportStep(ImportData<ITargetMachine> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs) : base(importData, applicationCoreServiecs)
+        /// <param name="applicationCoreServices">Core services.</param>
+        public Atm50ImportStep(ImportData<ITargetMachine> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices) : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -61,7 +61,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ReadBusConnectors();
             ReadSourceContainer();
             ReadHypervisorConnectionSettings();
-            ReadFileRefences();
+            ReadFileReferences();
             ReadDescriptionFile();
         }
         /// <summary>
@@ -224,7 +224,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          * Read the model file references from the domain object.
          * </summary>
          */
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             ICollection<IFileReference> modelAppFileReferences = new List<IFileReference>();
 

@@ -18,7 +18,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 {
   internal sealed partial class PackageXmlFileStepFactory
   {
-    public static FileStepBase<IExecutableApplication> CreateImportStep(IExecutableApplication obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServiecs, IPersistenceOptions persistenceOptions)
+    public static FileStepBase<IExecutableApplication> CreateImportStep(IExecutableApplication obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServices, IPersistenceOptions persistenceOptions)
     {
       PreloadInfo preloadInfo = PreloadInfo.Read(packagePart, out XmlDocument document);
       FileStepBase<IExecutableApplication> result;
@@ -31,7 +31,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Ssd43
         });
 
-        result = new Ssd43ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Ssd43ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IExecutableApplication, Schemas.Veos44.ExecutableApplicationSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -41,7 +41,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Ssd44
         });
 
-        result = new Ssd44ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Ssd44ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IExecutableApplication, Schemas.Veos45.ExecutableApplicationSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -51,7 +51,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Ssd45
         });
 
-        result = new Ssd45ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Ssd45ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IExecutableApplication, Schemas.Veos50.ExecutableApplicationSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -61,7 +61,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Ssd50
         });
 
-        result = new Ssd50ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs, persistenceOptions);
+        result = new Ssd50ImportStep(importData, currentTransaction, modelController, applicationCoreServices, persistenceOptions);
       }
       else
       {
@@ -73,7 +73,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
       return result;
     }
 
-    public static IParallelStepBase CreateImportStep(IApplicationProcess obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServiecs, IPersistenceOptions persistenceOptions = null)
+    public static IParallelStepBase CreateImportStep(IApplicationProcess obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServices, IPersistenceOptions persistenceOptions = null)
     {
       PreloadInfo preloadInfo = PreloadInfo.Read(packagePart, out XmlDocument document);
       IParallelStepBase result;
@@ -86,7 +86,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Vpu43
         });
 
-        result = new Vpu43ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Vpu43ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IApplicationProcess, Schemas.Veos44.ApplicationProcessSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -96,7 +96,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Vpu44
         });
 
-        result = new Vpu44ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Vpu44ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IApplicationProcess, Schemas.Veos45.ApplicationProcessSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -106,7 +106,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Vpu45
         });
 
-        result = new Vpu45ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Vpu45ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<IApplicationProcess, Schemas.Veos50.ApplicationProcessSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -116,7 +116,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Vpu50
         });
 
-        result = new Vpu50ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs, persistenceOptions);
+        result = new Vpu50ImportStep(importData, currentTransaction, modelController, applicationCoreServices, persistenceOptions);
       }
       else
       {
@@ -128,7 +128,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
       return result;
     }
 
-    public static IParallelStepBase CreateImportStep(ITargetMachine obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServiecs)
+    public static IParallelStepBase CreateImportStep(ITargetMachine obj, PackagePart packagePart, ITransaction currentTransaction, torneTec.Veos.Components.IModelController modelController, torneTec.Veos.Components.IApplicationCoreServices applicationCoreServices)
     {
       PreloadInfo preloadInfo = PreloadInfo.Read(packagePart, out XmlDocument document);
       IParallelStepBase result;
@@ -141,7 +141,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Atm43
         });
 
-        result = new Atm43ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Atm43ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<ITargetMachine, Schemas.Veos44.TargetMachineSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -151,7 +151,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Atm44
         });
 
-        result = new Atm44ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Atm44ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<ITargetMachine, Schemas.Veos45.TargetMachineSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -161,7 +161,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Atm45
         });
 
-        result = new Atm45ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Atm45ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else if (string.Equals(preloadInfo.Namespace, PackageXmlFileStepBase<ITargetMachine, Schemas.Veos50.TargetMachineSerializable>.SchemaNamespace, StringComparison.InvariantCulture))
       {
@@ -171,7 +171,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
           Atm50
         });
 
-        result = new Atm50ImportStep(importData, currentTransaction, modelController, applicationCoreServiecs);
+        result = new Atm50ImportStep(importData, currentTransaction, modelController, applicationCoreServices);
       }
       else
       {

@@ -22,18 +22,18 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
     private readonly IModelController modelController;
 
-    private readonly IApplicationCoreServices applicationCoreServiecs;
+    private readonly IApplicationCoreServices applicationCoreServices;
 
     private readonly IExecutableApplicationServices executableApplicationServices;
 
     /// <summary>
     /// The <see cref="ExecutableApplicationSerializable"/> importer
     /// </summary>
-    public Ssd43ImportStep(ImportData<IExecutableApplication> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs) : base(importData, applicationCoreServiecs)
+    public Ssd43ImportStep(ImportData<IExecutableApplication> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices) : base(importData, applicationCoreServices)
     {
       this.currentTransaction = currentTransaction;
       this.modelController = modelController;
-      this.applicationCoreServiecs = applicationCoreServiecs;
+      this.applicationCoreServices = applicationCoreServices;
       executableApplicationServices = currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices();
     }
 
@@ -75,7 +75,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         executableApplicationServices.AddTargetMachine(atm);
         var atmFsoServices = currentTransaction.PersistenceManagerServiceProvider.GetTargetMachineServices(atm);
         atmFsoServices.SetFileSystemIdentifier(Uri.UnescapeDataString(fileUriFragment));
-        var step = PackageXmlFileStepFactory.CreateImportStep(atm, partOfPartPackage, currentTransaction, modelController, applicationCoreServiecs);
+        var step = PackageXmlFileStepFactory.CreateImportStep(atm, partOfPartPackage, currentTransaction, modelController, applicationCoreServices);
         step.Parent = this;
         ParallelPostSteps.Add(step);
       }
@@ -150,7 +150,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         var vpuFsoServices = currentTransaction.PersistenceManagerServiceProvider.GetApplicationProcessServices(vpu);
         vpuFsoServices.SetFileSystemIdentifier(Uri.UnescapeDataString(fileUriFragment));
 
-        var step = PackageXmlFileStepFactory.CreateImportStep(vpu, partOfPartPackage, currentTransaction, modelController, applicationCoreServiecs);
+        var step = PackageXmlFileStepFactory.CreateImportStep(vpu, partOfPartPackage, currentTransaction, modelController, applicationCoreServices);
         step.Parent = this;
         ParallelPostSteps.Add(step);
       }
@@ -309,7 +309,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
     {
       return new SignalConnectionImportStep.PortConnection()
       {
-        Incomming = new SignalConnectionImportStep.PortConnectionIdentity()
+        Incoming = new SignalConnectionImportStep.PortConnectionIdentity()
         {
           ProcessRef = Guid.Parse(xmlConnection.InSignalReference.appref),
           PortRef = Guid.Parse(xmlConnection.InSignalReference.guidref),

@@ -25,16 +25,16 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 	{
 		private readonly ITransaction currentTransaction;
 		private readonly IModelController modelController;
-		private readonly IApplicationCoreServices applicationCoreServiecs;
+		private readonly IApplicationCoreServices applicationCoreServices;
 		private readonly ModelController.Services.IExecutableApplicationServices executableApplicationServices;
 
 		public Ssd44ImportStep(ImportData<IExecutableApplication> importData, ITransaction currentTransaction,
-			IModelController modelController, IApplicationCoreServices applicationCoreServiecs)
-			: base(importData, applicationCoreServiecs)
+			IModelController modelController, IApplicationCoreServices applicationCoreServices)
+			: base(importData, applicationCoreServices)
 		{
 			this.currentTransaction = currentTransaction;
 			this.modelController = modelController;
-			this.applicationCoreServiecs = applicationCoreServiecs;
+			this.applicationCoreServices = applicationCoreServices;
 			executableApplicationServices = currentTransaction.PersistenceManagerServiceProvider
 				.GetExecutableApplicationServices();
 		}
@@ -81,7 +81,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 					.SetFileSystemIdentifier(Uri.UnescapeDataString(filename));
 
 				var postStep = PackageXmlFileStepFactory.CreateImportStep(atm, part, currentTransaction, modelController,
-					applicationCoreServiecs);
+					applicationCoreServices);
 				postStep.Parent = this;
 				ParallelPostSteps.Add(postStep);
 			}
@@ -165,7 +165,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 					.SetFileSystemIdentifier(Uri.UnescapeDataString(filename));
 
 				var postStep = PackageXmlFileStepFactory.CreateImportStep(applicationProcess, part, currentTransaction,
-					modelController, applicationCoreServiecs);
+					modelController, applicationCoreServices);
 
 				postStep.Parent = this;
 				ParallelPostSteps.Add(postStep);
@@ -352,7 +352,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 		{
 			var result = new SignalConnectionImportStep.PortConnection()
 			{
-				Incomming = new SignalConnectionImportStep.PortConnectionIdentity
+				Incoming = new SignalConnectionImportStep.PortConnectionIdentity
 				{
 					ProcessRef = Guid.Parse(xmlConnection.InSignalReference.appref),
 					PortRef = Guid.Parse(xmlConnection.InSignalReference.guidref),

@@ -23,7 +23,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
     {
         private readonly ITransaction currentTransaction;
         private readonly IModelController modelController;
-        private readonly IApplicationCoreServices applicationCoreServiecs;
+        private readonly IApplicationCoreServices applicationCoreServices;
         private readonly ModelController.Services.IExecutableApplicationServices executableApplicationServices;
 
         /// <summary>
@@ -31,15 +31,15 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// </summary>
         /// <param name="currentTransaction">The current transaction.</param>
         /// <param name="modelController">The model controller used to create data entities.</param>
-        /// <param name="applicationCoreServiecs">The application core services.</param>
+        /// <param name="applicationCoreServices">The application core services.</param>
         /// <param name="importData">The ImportData Model.</param>
-        public Ssd45ImportStep(ImportData<IExecutableApplication> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs)
-            : base(importData, applicationCoreServiecs)
+        public Ssd45ImportStep(ImportData<IExecutableApplication> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices)
+            : base(importData, applicationCoreServices)
         {
 
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
-            this.applicationCoreServiecs = applicationCoreServiecs;
+            this.applicationCoreServices = applicationCoreServices;
 
             this.executableApplicationServices = this.currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices();
         }
@@ -84,7 +84,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 var atmServices = this.currentTransaction.PersistenceManagerServiceProvider.GetTargetMachineServices(atmModel);
                 atmServices.SetFileSystemIdentifier(Uri.UnescapeDataString(atmName));
 
-                var atmStep = PackageXmlFileStepFactory.CreateImportStep(atmModel, atmPart, this.currentTransaction, this.modelController, this.applicationCoreServiecs);
+                var atmStep = PackageXmlFileStepFactory.CreateImportStep(atmModel, atmPart, this.currentTransaction, this.modelController, this.applicationCoreServices);
                 atmStep.Parent = this;
 
                 this.ParallelPostSteps.Add(atmStep);
@@ -163,7 +163,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 var processServices = this.currentTransaction.PersistenceManagerServiceProvider.GetApplicationProcessServices(processModel);
                 processServices.SetFileSystemIdentifier(Uri.UnescapeDataString(processName));
 
-                var processStep = PackageXmlFileStepFactory.CreateImportStep(processModel, processpart, this.currentTransaction, this.modelController, this.applicationCoreServiecs);
+                var processStep = PackageXmlFileStepFactory.CreateImportStep(processModel, processpart, this.currentTransaction, this.modelController, this.applicationCoreServices);
                 processStep.Parent = this;
 
                 this.ParallelPostSteps.Add(processStep);
@@ -351,7 +351,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         {
             var signalConnection = new SignalConnectionImportStep.PortConnection
             {
-                Incomming = new SignalConnectionImportStep.PortConnectionIdentity
+                Incoming = new SignalConnectionImportStep.PortConnectionIdentity
                 {
                     ProcessRef = Guid.Parse(xmlConnection.InSignalReference.appref),
                     PortRef = Guid.Parse(xmlConnection.InSignalReference.guidref),

@@ -244,7 +244,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                         throw new ArgumentOutOfRangeException();
                 }
 
-                CreateSignalConncetions(commPkg, out var xmlConnections);
+                CreateSignalConnections(commPkg, out var xmlConnections);
 
                 xmlCommPkgs.Add(
                     new CommunicationPackageSerializable()
@@ -261,7 +261,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             Domain.CommunicationPackages = xmlCommPkgs.ToArray();
         }
 
-        private static void CreateSignalConncetions(ICommunicationPackage commPkg, out SignalConnectionSerializable[] xmlConnections)
+        private static void CreateSignalConnections(ICommunicationPackage commPkg, out SignalConnectionSerializable[] xmlConnections)
         {
             ICollection<SignalConnectionSerializable> xmlConnCollection = new Collection<SignalConnectionSerializable>();
             foreach (var conn in commPkg.SignalConnections)

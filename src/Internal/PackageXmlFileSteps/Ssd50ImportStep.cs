@@ -25,7 +25,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private readonly IModelController modelController;
 
-        private readonly IApplicationCoreServices applicationCoreServiecs;
+        private readonly IApplicationCoreServices applicationCoreServices;
 
         private readonly IExecutableApplicationServices executableApplicationServices;
 
@@ -34,13 +34,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         public Ssd50ImportStep(ImportData<IExecutableApplication> importData,
             ITransaction currentTransaction,
             IModelController modelController,
-            IApplicationCoreServices applicationCoreServiecs,
+            IApplicationCoreServices applicationCoreServices,
             IPersistenceOptions persistenceOptions)
-            : base(importData, applicationCoreServiecs)
+            : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
-            this.applicationCoreServiecs = applicationCoreServiecs;
+            this.applicationCoreServices = applicationCoreServices;
             this.executableApplicationServices = currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices();
             this.persistenceOptions = persistenceOptions;
         }
@@ -82,7 +82,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 this.currentTransaction.PersistenceManagerServiceProvider.GetTargetMachineServices(atm)
                     .SetFileSystemIdentifier(Uri.UnescapeDataString(identifier));
                 var step = PackageXmlFileStepFactory.CreateImportStep(atm, packagePart, this.currentTransaction,
-                    this.modelController, this.applicationCoreServiecs);
+                    this.modelController, this.applicationCoreServices);
                 step.Parent = this;
                 ParallelPostSteps.Add(step);
             }
@@ -162,7 +162,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 this.currentTransaction.PersistenceManagerServiceProvider.GetApplicationProcessServices(applicationProcess)
                     .SetFileSystemIdentifier(Uri.UnescapeDataString(identifier));
                 var step = PackageXmlFileStepFactory.CreateImportStep(applicationProcess, packagePart,
-                    this.currentTransaction, this.modelController, this.applicationCoreServiecs,
+                    this.currentTransaction, this.modelController, this.applicationCoreServices,
                     this.persistenceOptions);
                 step.Parent = this;
                 ParallelPostSteps.Add(step);
@@ -353,7 +353,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         {
             return new SignalConnectionImportStep.PortConnection()
                    {
-                       Incomming = new SignalConnectionImportStep.PortConnectionIdentity()
+                       Incoming = new SignalConnectionImportStep.PortConnectionIdentity()
                                    {
                                        ProcessRef = Guid.Parse(xmlConnection.InSignalReference.appref),
                                        PortRef = Guid.Parse(xmlConnection.InSignalReference.guidref),

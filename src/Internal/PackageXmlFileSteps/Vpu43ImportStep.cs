@@ -50,8 +50,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
       private readonly IPmApplicationProcessServices applicationServices;
 
       public Vpu43ImportStep(ImportData<IApplicationProcess> importData, ITransaction currentTransaction,
-         IModelController modelController, IApplicationCoreServices applicationCoreServiecs) : base(importData,
-         applicationCoreServiecs)
+         IModelController modelController, IApplicationCoreServices applicationCoreServices) : base(importData,
+         applicationCoreServices)
       {
          this.currentTransaction = currentTransaction;
          this.modelController = modelController;
@@ -73,7 +73,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          ReadTargetSoftware();
          ReadExperimentationConfiguration();
          ReadPortGroups();
-         ReadFileRefences();
+         ReadFileReferences();
          ReadDescriptionFile();
       }
 
@@ -125,7 +125,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                }
             }
 
-            xcpService = modelController.ImmutableFactory.CreateXcpService(xcpServiceSerializable.TcpPort1,
+            xcpService = modelController.ImmutableFactory.CreateXcpService(xcpServiceSerializable.TcpPort,
                memorySegments);
          }
 
@@ -619,7 +619,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          return fileReference;
       }
 
-      private void ReadFileRefences()
+      private void ReadFileReferences()
       {
          var downloadFileReference = ExtractFileReference(Domain.FileReferences.DownloadFile);
          var symbolTableFile = ExtractFileReference(Domain.FileReferences.SymbolTableFile);

@@ -24,8 +24,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         private readonly IPmApplicationProcessServices applicationServices;
 
         public Vpu44ImportStep(ImportData<IApplicationProcess> importData, ITransaction currentTransaction,
-                                      IModelController modelController, IApplicationCoreServices applicationCoreServiecs)
-            : base(importData, applicationCoreServiecs)
+                                      IModelController modelController, IApplicationCoreServices applicationCoreServices)
+            : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -47,7 +47,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ReadTargetSoftware();
             ReadExperimentationConfiguration();
             ReadPortGroups();
-            ReadFileRefences();
+            ReadFileReferences();
             ReadDescriptionFile();
         }
 
@@ -670,7 +670,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             }
         }
 
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             var downloadFile = ExtractFileReference(Domain.FileReferences.DownloadFile);
             var symbolTableFile = ExtractFileReference(Domain.FileReferences.SymbolTableFile);

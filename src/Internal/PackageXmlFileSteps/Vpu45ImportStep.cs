@@ -61,8 +61,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ImportData<IApplicationProcess> importData,
             ITransaction currentTransaction,
             IModelController modelController,
-            IApplicationCoreServices applicationCoreServiecs)
-            : base(importData, applicationCoreServiecs)
+            IApplicationCoreServices applicationCoreServices)
+            : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -87,7 +87,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             this.ReadTargetSoftware();
             this.ReadExperimentationConfiguration();
             this.ReadPortGroups();
-            this.ReadFileRefences();
+            this.ReadFileReferences();
             this.ReadDescriptionFile();
         }
 
@@ -683,7 +683,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             }
         }
 
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             IFileReference download = this.ExtractFileReference(this.Domain.FileReferences.DownloadFile);
             IFileReference symbolTableFile = this.ExtractFileReference(this.Domain.FileReferences.SymbolTableFile);

@@ -37,10 +37,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <param name="importData">Import data which will be modified or created.</param>
         /// <param name="currentTransaction">The transaction of the <paramref name="importData"/>'s object.</param>
         /// <param name="modelController">Will be used to create new objects.</param>
-        /// <param name="applicationCoreServiecs">Provides methods to deal with the package.</param>
+        /// <param name="applicationCoreServices">Provides methods to deal with the package.</param>
         /// <param name="persistenceOptions">The persistence options of the current session.</param>
-        public Vpu50ImportStep(ImportData<IApplicationProcess> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServiecs, IPersistenceOptions persistenceOptions)
-            : base(importData, applicationCoreServiecs)
+        public Vpu50ImportStep(ImportData<IApplicationProcess> importData, ITransaction currentTransaction, IModelController modelController, IApplicationCoreServices applicationCoreServices, IPersistenceOptions persistenceOptions)
+            : base(importData, applicationCoreServices)
         {
             this.currentTransaction = currentTransaction;
             this.modelController = modelController;
@@ -72,7 +72,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             ReadTargetSoftware();
             ReadExperimentationConfiguration();
             ReadPortGroups();
-            ReadFileRefences();
+            ReadFileReferences();
             ReadDescriptionFile();
         }
 
@@ -684,7 +684,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             }
         }
 
-        private void ReadFileRefences()
+        private void ReadFileReferences()
         {
             var download = this.ExtractFileReference(Domain.FileReferences.DownloadFile);
             IFileReference debug = Domain.FileReferences.DebugSymbolFile == null ? null : this.ExtractFileReference(Domain.FileReferences.DebugSymbolFile);

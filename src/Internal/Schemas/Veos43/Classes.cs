@@ -229,7 +229,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43
     public partial class XcpServiceSerializable : ImmutableObjectSerializable
     {
         [XmlElement("TcpPort")]
-        public ushort TcpPort1 { get; set; }
+        public ushort TcpPort { get; set; }
 
         [XmlElement("MemorySegments")]
         public MemorySegmentSerializable[] MemorySegments { get; set; }
