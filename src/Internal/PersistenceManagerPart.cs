@@ -420,7 +420,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal
         /// Creates the executable application with given data.
         /// </summary>
         /// <param name="id">The id of the new application.</param>
-        /// <param name="fileSystemIdentifier">The fileGeneration identifier of the application.</param>
+        /// <param name="fileSystemIdentifier">The file system identifier of the application.</param>
         /// <returns>
         ///     Created executable application.
         /// </returns>

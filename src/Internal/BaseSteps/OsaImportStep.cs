@@ -44,7 +44,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.BaseSteps
                 if (string.Equals(Path.GetExtension(part.Uri.ToString()), Resources.FileExtensionSsd))
                 {
                     var filename = Path.GetFileNameWithoutExtension(part.Uri.ToString());
-                    ((IFileSystemObjectServices)this.currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices()).SetFileSystemIdentifier(Uri.UnescapeDataString(filename));
+                    this.currentTransaction.PersistenceManagerServiceProvider.GetExecutableApplicationServices().SetFileSystemIdentifier(Uri.UnescapeDataString(filename));
 
                     var ssdFileStep = PackageXmlFileStepFactory.CreateImportStep(this.application, part, this.currentTransaction, this.modelController, this.applicationCoreServices, this.persistenceOptions);
                     ssdFileStep.Parent = this;

@@ -46,16 +46,16 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps
 
     public override void Execute()
     {
-      foreach (var busConnection in connections)
+      foreach (var connection in connections)
       {
-        var commPkg = busConnection.CommPkg;
+        var commPkg = connection.CommPkg;
 
-        var inPort = this.FindInPortElement(busConnection.Incoming);
+        var inPort = this.FindInPortElement(connection.Incoming);
         if (inPort == null)
         {
           break;
         }
-        var outPort = this.FindOutPortElement(busConnection.Outgoing);
+        var outPort = this.FindOutPortElement(connection.Outgoing);
         if (outPort == null)
         {
           break;
@@ -65,7 +65,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.ObjectSteps
         {
           var service = this.currentTransaction.PersistenceManagerServiceProvider
             .GetCommunicationPackageServices(commPkg);
-          service.AddSignalConnection(busConnection.Id, outPort, inPort);
+          service.AddSignalConnection(connection.Id, outPort, inPort);
         }
       }
     }

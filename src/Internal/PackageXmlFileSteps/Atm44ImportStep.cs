@@ -39,7 +39,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         }
 
         /// <summary>
-        /// Recolonstructs the domain model from the xml file and 
+        /// Reconstructs the domain model from the xml file and 
         /// creates a target machine object in the data model that belongs to the 
         /// complete data model being constructed by the import.
         /// </summary>

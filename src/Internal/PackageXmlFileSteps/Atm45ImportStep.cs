@@ -101,12 +101,12 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             var connectionType = Convert2DataModelConnectionType(Domain.HypervisorConnectionSettings.ConnectionType);
 
-            var modelSetings = modelController.ImmutableFactory.CreateHypervisorConnectionSettings(connectionType,
+            var hypervisorConnectionSettings = modelController.ImmutableFactory.CreateHypervisorConnectionSettings(connectionType,
                                                                                                    Convert2ByteArray(
                                                                                                                      Domain.HypervisorConnectionSettings
                                                                                                                            .MacRange));
 
-            targetMachineServices.SetHypervisorConnectionSettings(modelSetings);
+            targetMachineServices.SetHypervisorConnectionSettings(hypervisorConnectionSettings);
         }
 
         private ConnectionType Convert2DataModelConnectionType(ConnectionTypeEnum connectionType)
@@ -173,15 +173,14 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         private IEthBusConnectorSettings
                 CreateModelConnectorSettings(EthBusConnectorSettingsSerializable ethBusConnectorSettings)
         {
-            var factory = modelController.ImmutableFactory;
-            return factory.CreateEthBusConnectorSettings(Convert2ByteArray(ethBusConnectorSettings.MacAddress),
-                                                         ethBusConnectorSettings.EnableOffloadChecksumICMP,
-                                                         ethBusConnectorSettings.EnableOffloadChecksumIPv4,
-                                                         ethBusConnectorSettings.EnableOffloadChecksumTCP,
-                                                         ethBusConnectorSettings.EnableOffloadChecksumUDP,
-                                                         ethBusConnectorSettings.DefaultBaudRateSpecified
-                                                             ? (ulong?)ethBusConnectorSettings.DefaultBaudRate
-                                                             : null);
+            return modelController.ImmutableFactory.CreateEthBusConnectorSettings(Convert2ByteArray(ethBusConnectorSettings.MacAddress),
+                                                                                  ethBusConnectorSettings.EnableOffloadChecksumICMP,
+                                                                                  ethBusConnectorSettings.EnableOffloadChecksumIPv4,
+                                                                                  ethBusConnectorSettings.EnableOffloadChecksumTCP,
+                                                                                  ethBusConnectorSettings.EnableOffloadChecksumUDP,
+                                                                                  ethBusConnectorSettings.DefaultBaudRateSpecified
+                                                                                      ? (ulong?)ethBusConnectorSettings.DefaultBaudRate
+                                                                                      : null);
         }
 
         private IBusConnectorMetaData CreateBusMetaData(BusConnectorMetaDataSerializable metaData)
@@ -199,31 +198,31 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             var fileUri = System.IO.Packaging.PackUriHelper.ResolvePartUri(PackagePart.Uri, relativeUri);
             var descriptionPackagePart = OpenPackagePart(fileUri);
-            var fileNameInXml = Uri.UnescapeDataString(partUri);
-            var descriptionFilename = Path.GetFileName(fileNameInXml);
+            var decodedPath = Uri.UnescapeDataString(partUri);
+            var descriptionFilename = Path.GetFileName(decodedPath);
             var destination = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(),
                                            descriptionFilename);
             CopyFile(descriptionPackagePart, destination);
 
-            var fileRefernce = modelController.ImmutableFactory.CreateFileReference(destination,
+            var descriptionFile = modelController.ImmutableFactory.CreateFileReference(destination,
                                                                                     new string[] { });
 
-            targetMachineServices.SetDescriptionFile(fileRefernce);
+            targetMachineServices.SetDescriptionFile(descriptionFile);
         }
 
         private void ReadFileReferences()
         {
-            ICollection<IFileReference> fileRefenceCollection = new List<IFileReference>();
+            ICollection<IFileReference> fileReferences = new List<IFileReference>();
 
             var machineAppFiles = Domain.FileReferences.MachineApplicationFiles ??
                                   new FileReferenceSerializable[] { };
-            foreach (var modelFileReference in machineAppFiles)
+            foreach (var machineApplicationFile in machineAppFiles)
             {
-                fileRefenceCollection.Add(ExtractFileReference(modelFileReference));
+                fileReferences.Add(ExtractFileReference(machineApplicationFile));
             }
 
             var machineFileReferences =
-                modelController.ImmutableFactory.CreateTargetMachineFileReferences(fileRefenceCollection);
+                modelController.ImmutableFactory.CreateTargetMachineFileReferences(fileReferences);
 
             targetMachineServices.SetTargetMachineFileReferences(machineFileReferences);
         }
@@ -235,13 +234,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             var relativeUri = new Uri(partUri, UriKind.Relative);
 
             var fileUri = System.IO.Packaging.PackUriHelper.ResolvePartUri(PackagePart.Uri, relativeUri);
-            var filePackage = OpenPackagePart(fileUri);
-            var fileNameInXml = Uri.UnescapeDataString(partUri);
-            var filename = Path.GetFileName(fileNameInXml);
-            var directory = Path.GetDirectoryName(fileNameInXml) ?? string.Empty;
+            var filePart = OpenPackagePart(fileUri);
+            var decodedPath = Uri.UnescapeDataString(partUri);
+            var filename = Path.GetFileName(decodedPath);
+            var directory = Path.GetDirectoryName(decodedPath) ?? string.Empty;
             var preferredPathsForImport = directory.Split(Path.DirectorySeparatorChar);
             var destination = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), filename);
-            CopyFile(filePackage, destination);
+            CopyFile(filePart, destination);
 
             switch (xmlFileReference.Checksum.Algorithm)
             {

@@ -103,7 +103,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private void WriteBusConnectors()
         {
-            var connectorBusses = new Collection<BusConnectorSerializable>();
+            var xmlBusConnectors = new Collection<BusConnectorSerializable>();
             foreach (var modelBusConnector in Object.BusConnectors)
             {
                 var busConnectorSerializable = new BusConnectorSerializable
@@ -122,7 +122,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     CommunicationMatrixName = modelBusConnector.MetaData.CommunicationMatrixName
                 };
 
-                connectorBusses.Add(busConnectorSerializable);
+                xmlBusConnectors.Add(busConnectorSerializable);
 
                 //Create all possible values
                 var busSettingsCan = new CanBusConnectorSettingsSerializable();
@@ -201,7 +201,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 }
             }
 
-            Domain.BusConnectors = connectorBusses.ToArray();
+            Domain.BusConnectors = xmlBusConnectors.ToArray();
         }
 
         private void WriteFileReferences()

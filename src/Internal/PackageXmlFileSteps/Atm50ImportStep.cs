@@ -11,7 +11,6 @@ using torneTec.Veos.Components.PersistenceManager.Messages;
 using torneTec.Veos.Components.PersistenceManager.Properties;
 using torneTec.Veos.Libraries.DataModel;
 using torneTec.Veos.Libraries.VeosCore.MessageHandling;
-using BusProtocolEnum = torneTec.Veos.Libraries.DataModel.BusProtocol;
 using ConnectionType = torneTec.Veos.Libraries.DataModel.ConnectionType;
 using ChecksumAlgorithmEnum = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50.ChecksumAlgorithmEnum;
 
@@ -109,8 +108,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 return;
 
             var connectionType = Convert2DataModelConnectionType(Domain.HypervisorConnectionSettings.ConnectionType);
-            var modelHyperVisorConnection = modelController.ImmutableFactory.CreateHypervisorConnectionSettings(connectionType, Convert2ByteArray(Domain.HypervisorConnectionSettings.MacRange));
-            targetMachineServices.SetHypervisorConnectionSettings(modelHyperVisorConnection);
+            var hypervisorConnectionSettings = modelController.ImmutableFactory.CreateHypervisorConnectionSettings(connectionType, Convert2ByteArray(Domain.HypervisorConnectionSettings.MacRange));
+            targetMachineServices.SetHypervisorConnectionSettings(hypervisorConnectionSettings);
         }
 
         private ConnectionType Convert2DataModelConnectionType(global::torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50.ConnectionTypeEnum connectionType)
@@ -153,9 +152,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 {
                     case global::torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50.BusProtocolEnum.Ethernet:
                     {
-                        busConnectorServices.SetBusProtocol(BusProtocolEnum.Ethernet);
-                        var busConnectorSettings = xmlBusConnector.Item as global::torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50.EthBusConnectorSettingsSerializable;
-                        modelConnectorSettings = CreateModelConnectorSettings(busConnectorSettings);
+                        busConnectorServices.SetBusProtocol(BusProtocol.Ethernet);
+                        var ethBusConnectorSettings = xmlBusConnector.Item as global::torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos50.EthBusConnectorSettingsSerializable;
+                        modelConnectorSettings = CreateModelConnectorSettings(ethBusConnectorSettings);
                     }
                         break;
 
@@ -209,13 +208,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             var partUri = new Uri(relativeUri, UriKind.Relative);
             var resolvedUri = PackUriHelper.ResolvePartUri(PackagePart.Uri, partUri);
 
-            var dPackagePart = OpenPackagePart(resolvedUri);
+            var descriptionFilePart = OpenPackagePart(resolvedUri);
 
             var decodedRelativeUri = Uri.UnescapeDataString(relativeUri);
             var fileName = Path.GetFileName(decodedRelativeUri);
-            var viableTempPath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
-            CopyFile(dPackagePart, viableTempPath);
-            var fileReference = modelController.ImmutableFactory.CreateFileReference(viableTempPath, new string[0]);
+            var targetPath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
+            CopyFile(descriptionFilePart, targetPath);
+            var fileReference = modelController.ImmutableFactory.CreateFileReference(targetPath, new string[0]);
             targetMachineServices.SetDescriptionFile(fileReference);
         }
 
@@ -234,8 +233,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 modelAppFileReferences.Add(ExtractFileReference(xmlMachineApplicationFileReference));
             }
 
-            var modelTargetMmachineFileReferences = modelController.ImmutableFactory.CreateTargetMachineFileReferences(modelAppFileReferences);
-            targetMachineServices.SetTargetMachineFileReferences(modelTargetMmachineFileReferences);
+            var targetMachineFileReferences = modelController.ImmutableFactory.CreateTargetMachineFileReferences(modelAppFileReferences);
+            targetMachineServices.SetTargetMachineFileReferences(targetMachineFileReferences);
         }
 
         /// <summary>
@@ -249,14 +248,14 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             var partUri = new Uri(relativePath, UriKind.Relative);
             var resolvedUri = PackUriHelper.ResolvePartUri(PackagePart.Uri, partUri);
 
-            PackagePart dPackagePart = OpenPackagePart(resolvedUri);
+            PackagePart machineApplicationFilePart = OpenPackagePart(resolvedUri);
 
             var decodedRelativeUri = Uri.UnescapeDataString(relativePath);
             var fileName = Path.GetFileName(decodedRelativeUri);
             var preferredRelativePath = Path.GetDirectoryName(decodedRelativeUri) ?? string.Empty;
             var preferredRelativePathAsArray = preferredRelativePath.Split(Path.DirectorySeparatorChar);
-            var viableTempPath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
-            CopyFile(dPackagePart, viableTempPath);
+            var targetPath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
+            CopyFile(machineApplicationFilePart, targetPath);
             ChecksumAlgorithm checksumAlgorithm;
 
             switch (xmlFileReference.Checksum.Algorithm)
@@ -264,10 +263,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ChecksumAlgorithmEnum.SHA256:
                 case ChecksumAlgorithmEnum.SHA384:
                 case ChecksumAlgorithmEnum.SHA512:
-                    if (!VerificationServiceFor(xmlFileReference.Checksum.Algorithm).VerifyHashForFile(xmlFileReference.Checksum.Value, viableTempPath))
+                    if (!VerificationServiceFor(xmlFileReference.Checksum.Algorithm).VerifyHashForFile(xmlFileReference.Checksum.Value, targetPath))
                     {
                         VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(Resources.InvalidFileChecksum));
-                        throw new Exceptions.PersistenceManagerException(Resources.InvalidFileChecksum, viableTempPath);
+                        throw new Exceptions.PersistenceManagerException(Resources.InvalidFileChecksum, targetPath);
                     }
 
                     break;
@@ -294,7 +293,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     throw new ArgumentOutOfRangeException();
             }
 
-            var fileReference = modelController.ImmutableFactory.CreateFileReference(viableTempPath, preferredRelativePathAsArray, xmlFileReference.Checksum.Value, checksumAlgorithm);
+            var fileReference = modelController.ImmutableFactory.CreateFileReference(targetPath, preferredRelativePathAsArray, xmlFileReference.Checksum.Value, checksumAlgorithm);
             return fileReference;
         }
     }

@@ -28,10 +28,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <param name="xml">
         /// The xml containing information about the entity.
         /// </param>
-        /// <param name="schemaFileNames">
+        /// <param name="schemaTexts">
         /// The schema definition.
         /// </param>
-        public ImportData(TObjectType obj, PackagePart packagePart, XmlDocument xml, params string[] schemaFileNames)
+        public ImportData(TObjectType obj, PackagePart packagePart, XmlDocument xml, params string[] schemaTexts)
         {
             
             Object = obj;
@@ -40,11 +40,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             SchemaSet = new XmlSchemaSet();
 
-            foreach (var item in schemaFileNames)
+            foreach (var schemaText in schemaTexts)
             {
-                var schemaText = item;
-                var schema = ReadSchemaFromResources(schemaText);
-                SchemaSet.Add(schema);
+                SchemaSet.Add(ReadSchemaFromResources(schemaText));
             }
         }
         

@@ -64,17 +64,17 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                         xmlWriter.WriteEndDocument();
                         xmlWriter.Flush();
 
-                        var signModel = new XmlDocument();
+                        var document = new XmlDocument();
                         stream.Seek(0, SeekOrigin.Begin);
-                        signModel.Load(stream);
-                        if (!CryptoHelper.SignXmlDocument(signModel))
+                        document.Load(stream);
+                        if (!CryptoHelper.SignXmlDocument(document))
                         {
                             VeosMessageForwarder.Default.Submit(new XmlSigningErrorMessage());
                             throw new PersistenceManagerException(Properties.Resources.SigningFailed);
                         }
                         stream.Seek(0, SeekOrigin.Begin);
                         stream.SetLength(0);
-                        signModel.Save(stream);
+                        document.Save(stream);
                     }
                 }
             }
@@ -130,23 +130,23 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <param name="contentMimeType">additional metadata defining content mime type</param>
         protected FileReferenceSerializable PersistFileReference(IFileReference fileReference, string contentMimeType)
         {
-            string nameWithoutDirectorySeparators;
+            string relativePath;
 
-            var joinedPreferredRelativePath = fileReference.PreferredRelativePath.Aggregate("", Path.Combine);
-            if (string.IsNullOrEmpty(joinedPreferredRelativePath))
+            var preferredRelativePath = fileReference.PreferredRelativePath.Aggregate("", Path.Combine);
+            if (string.IsNullOrEmpty(preferredRelativePath))
             {
-                nameWithoutDirectorySeparators = Path.Combine(Object.FileSystemIdentifier, fileReference.Name);
+                relativePath = Path.Combine(Object.FileSystemIdentifier, fileReference.Name);
             }
             else
             {
-                nameWithoutDirectorySeparators = Path.Combine(Object.FileSystemIdentifier, joinedPreferredRelativePath, fileReference.Name);
+                relativePath = Path.Combine(Object.FileSystemIdentifier, preferredRelativePath, fileReference.Name);
             }
 
-            var relativePart = new Uri(OsaExportStep.EscapeFilePathWithoutDirectorySeparator(nameWithoutDirectorySeparators),
+            var relativeUri = new Uri(OsaExportStep.EscapeFilePathWithoutDirectorySeparator(relativePath),
                 UriKind.Relative);
 
-            var relativeUri = PackUriHelper.CreatePartUri(relativePart);
-            var packagePart = CreateNewPackagePart(relativeUri, contentMimeType);
+            var partUri = PackUriHelper.CreatePartUri(relativeUri);
+            var packagePart = CreateNewPackagePart(partUri, contentMimeType);
 
             var step = new FileReferenceExportStep(fileReference, packagePart) {Parent = this};
             PostSteps.Add(step);
@@ -173,7 +173,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             };
 
             var escapedFileName = Uri.EscapeDataString(fileReference.Name);
-            var retVal = new FileReferenceSerializable
+            return new FileReferenceSerializable
             {
                 Name = escapedFileName,
                 Checksum = xmlFileChecksum,
@@ -181,7 +181,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     fileReference.PreferredRelativePath.Select(Uri.EscapeDataString)
                         .ToArray()
             };
-            return retVal;
         }
     }
 }

@@ -81,18 +81,18 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <returns>a double array</returns>
         protected double[] Convert2DoubleArray(string list)
         {
-            var doubles = list.Split(' ');
-            var numbers = new double[doubles.Length];
+            var values = list.Split(' ');
+            var numbers = new double[values.Length];
 
-            for (var i = 0; i < doubles.Length; i++)
+            for (var i = 0; i < values.Length; i++)
             {
-                if (!double.TryParse(doubles[i],
+                if (!double.TryParse(values[i],
                         NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent | NumberStyles.AllowLeadingSign |
                         NumberStyles.AllowLeadingWhite |
                         NumberStyles.AllowThousands | NumberStyles.AllowTrailingWhite,
                         CultureInfo.InvariantCulture, out numbers[i]))
                     // fall back to the current culture for backward compatibility
-                    if (!double.TryParse(doubles[i], out numbers[i]))
+                    if (!double.TryParse(values[i], out numbers[i]))
                         numbers[i] = 0;
             }
 
@@ -106,11 +106,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
         /// <returns>byte array</returns>
         protected byte[] Convert2ByteArray(string list)
         {
-            var chars = list.Split(' ');
-            var bytes = new byte[chars.Length];
-            for (var i = 0; i < chars.Length; i++)
+            var values = list.Split(' ');
+            var bytes = new byte[values.Length];
+            for (var i = 0; i < values.Length; i++)
             {
-                bytes[i] = byte.Parse(chars[i]);
+                bytes[i] = byte.Parse(values[i]);
             }
 
             return bytes;

@@ -18,7 +18,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
     where TObjectType : INamedSimulationEntity
     where TDomainType : new()
   {
-    private Task thread;
+    private Task task;
 
     protected abstract void ExecuteParallel();
 
@@ -48,14 +48,14 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
     public void Join()
     {
-      thread.Wait();
+      task.Wait();
     }
 
     public override void Execute()
     {
       VeosMessageForwarder.Default.Submit(new ValidatingXmlDocumentMessage(Resources.XmlValidationTools_VpuXmlFileType, PackagePart.Uri.OriginalString));
-      thread = new Task(ExecuteParallel);
-      thread.Start();
+      task = new Task(ExecuteParallel);
+      task.Start();
     }
 
     protected void CopyFile(PackagePart packagePart, string filePath)

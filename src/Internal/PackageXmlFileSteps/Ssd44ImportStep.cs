@@ -112,22 +112,22 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 					IRuntimeConfiguration rtConf =
 						modelController.ImmutableFactory.CreateRuntimeConfiguration(xmlRtConfig.Drift, xmlRtConfig.Offset);
 
-					IApplicationProcess apProc =
+					IApplicationProcess applicationProcess =
 						Object.ApplicationProcesses.FirstOrDefault(
 							app => app.Id == Guid.Parse(xmlRtConfig.BusConnectedObjectReference.guidref));
-					if (apProc != null)
+					if (applicationProcess != null)
 					{
-						executableApplicationServices.SetRuntimeConfiguration(apProc, rtConf);
+						executableApplicationServices.SetRuntimeConfiguration(applicationProcess, rtConf);
 					}
 					else
 					{
-						ITargetMachine tarMach =
+						ITargetMachine targetMachine =
 							Object.TargetMachines.FirstOrDefault(
 								atm => atm.Id == Guid.Parse(xmlRtConfig.BusConnectedObjectReference.guidref));
 
-						if (tarMach != null)
+						if (targetMachine != null)
 						{
-							executableApplicationServices.SetRuntimeConfiguration(tarMach, rtConf);
+							executableApplicationServices.SetRuntimeConfiguration(targetMachine, rtConf);
 						}
 					}
 				}

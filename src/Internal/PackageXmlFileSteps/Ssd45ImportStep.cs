@@ -111,12 +111,12 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             foreach (RuntimeConfigurationSerializable xmlRtConfig in this.Domain.RuntimeConfigurations)
             {
-                var rconfig = this.modelController.ImmutableFactory.CreateRuntimeConfiguration(xmlRtConfig.Drift, xmlRtConfig.Offset);
+                var rtConfig = this.modelController.ImmutableFactory.CreateRuntimeConfiguration(xmlRtConfig.Drift, xmlRtConfig.Offset);
                 var appProc = this.Object.ApplicationProcesses.FirstOrDefault(app => app.Id == Guid.Parse(xmlRtConfig.BusConnectedObjectReference.guidref));
 
                 if (appProc != null)
                 {
-                    this.executableApplicationServices.SetRuntimeConfiguration(appProc, rconfig);
+                    this.executableApplicationServices.SetRuntimeConfiguration(appProc, rtConfig);
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
                     if (targetMachine != null)
                     {
-                        this.executableApplicationServices.SetRuntimeConfiguration(targetMachine, rconfig);
+                        this.executableApplicationServices.SetRuntimeConfiguration(targetMachine, rtConfig);
                     }
                 }
             }
@@ -152,18 +152,18 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             {
                 var processURI = new Uri(process.FileReference, UriKind.Relative);
 
-                var processpart = this.OpenPackagePart(processURI);
+                var processPart = this.OpenPackagePart(processURI);
 
                 var processId = Guid.Parse(process.guidref);
                 var processModel = this.modelController.EntityFactory.CreateApplicationProcess(processId);
 
-                var processName = Path.GetFileNameWithoutExtension(processpart.Uri.ToString());
+                var processName = Path.GetFileNameWithoutExtension(processPart.Uri.ToString());
                 this.executableApplicationServices.AddApplicationProcess(processModel);
 
                 var processServices = this.currentTransaction.PersistenceManagerServiceProvider.GetApplicationProcessServices(processModel);
                 processServices.SetFileSystemIdentifier(Uri.UnescapeDataString(processName));
 
-                var processStep = PackageXmlFileStepFactory.CreateImportStep(processModel, processpart, this.currentTransaction, this.modelController, this.applicationCoreServices);
+                var processStep = PackageXmlFileStepFactory.CreateImportStep(processModel, processPart, this.currentTransaction, this.modelController, this.applicationCoreServices);
                 processStep.Parent = this;
 
                 this.ParallelPostSteps.Add(processStep);
@@ -248,30 +248,30 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private static BusProtocol Convert2ModelProtocolType(BusClusterSerializable xmlCluster)
         {
-            BusProtocol @protocol;
+            BusProtocol protocolType;
             switch (xmlCluster.Protocol)
             {
                 case BusProtocolEnum.Can:
-                    @protocol = BusProtocol.Can;
+                    protocolType = BusProtocol.Can;
                     break;
 
                 case BusProtocolEnum.Lin:
-                    @protocol = BusProtocol.Lin;
+                    protocolType = BusProtocol.Lin;
                     break;
 
                 case BusProtocolEnum.Idealized:
-                    @protocol = BusProtocol.Idealized;
+                    protocolType = BusProtocol.Idealized;
                     break;
 
                 case BusProtocolEnum.Ethernet:
-                    @protocol = BusProtocol.Ethernet;
+                    protocolType = BusProtocol.Ethernet;
                     break;
 
                 default:
                     throw new ArgumentOutOfRangeException();
             }
 
-            return @protocol;
+            return protocolType;
         }
 
         private void ReadCommunicationPackages()
@@ -296,7 +296,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
                 if (portConnections.Any())
                 {
-                    this.PostSteps.Add(new SignalConnectionImportStep(this.Object, portConnections.ToArray<SignalConnectionImportStep.PortConnection>(), this.currentTransaction) { Parent = this });
+                    this.PostSteps.Add(new SignalConnectionImportStep(this.Object, portConnections.ToArray(), this.currentTransaction) { Parent = this });
                 }
             }
         }

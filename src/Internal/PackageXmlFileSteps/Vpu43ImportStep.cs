@@ -31,7 +31,7 @@ using IPortGroup = torneTec.Veos.Libraries.DataModel.IPortGroup;
 using LinBusConnectorSettingsSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.LinBusConnectorSettingsSerializable;
 using LinBusOperationMode = torneTec.Veos.Libraries.DataModel.LinBusOperationMode;
 using LinBusOperationModeEnum = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.LinBusOperationModeEnum;
-using ModulePortDataType = torneTec.Veos.Libraries.DataModel.SignalDataType;
+using SignalDataType = torneTec.Veos.Libraries.DataModel.SignalDataType;
 using OsType = torneTec.Veos.Libraries.DataModel.OsType;
 using PortContainerSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.PortContainerSerializable;
 using PortGroupSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.PortGroupSerializable;
@@ -205,19 +205,19 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
       private void ReadMetaData()
       {
-         var sourceXml = Domain.MetaData;
+         var xmlMetaData = Domain.MetaData;
 
-         if (sourceXml == null)
+         if (xmlMetaData == null)
          {
             return;
          }
 
-         string[] contentInfo = sourceXml.ContentInfo ?? new string[0];
-         string[] preCompilationInfo = sourceXml.PreCompilationInfo ?? new string[0];
-         var metaData = modelController.ImmutableFactory.CreateProcessMetaData(sourceXml.CreationDateTimeUtc,
-            sourceXml.Author,
-            sourceXml.Description, sourceXml.ExportingTool, sourceXml.ModelCreationDateTimeUtc, sourceXml.SourceType,
-            sourceXml.SourceVersion, contentInfo, preCompilationInfo);
+         string[] contentInfo = xmlMetaData.ContentInfo ?? new string[0];
+         string[] preCompilationInfo = xmlMetaData.PreCompilationInfo ?? new string[0];
+         var metaData = modelController.ImmutableFactory.CreateProcessMetaData(xmlMetaData.CreationDateTimeUtc,
+            xmlMetaData.Author,
+            xmlMetaData.Description, xmlMetaData.ExportingTool, xmlMetaData.ModelCreationDateTimeUtc, xmlMetaData.SourceType,
+            xmlMetaData.SourceVersion, contentInfo, preCompilationInfo);
 
          applicationServices.SetMetaData(metaData);
          applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
@@ -356,13 +356,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
       private void ReadTargetSimulationModule()
       {
-         var targetSimulatorFileXml = Domain.TargetSimulationModule;
+         var xmlTargetSimulationModule = Domain.TargetSimulationModule;
          var targetSimulationSettings = modelController.ImmutableFactory.CreateTargetSimulationFileSettings(
-            targetSimulatorFileXml.TargetSimulationFileSettings.MapFileExtension,
-            targetSimulatorFileXml.TargetSimulationFileSettings.DebugFileExtension, ".dll");
+            xmlTargetSimulationModule.TargetSimulationFileSettings.MapFileExtension,
+            xmlTargetSimulationModule.TargetSimulationFileSettings.DebugFileExtension, ".dll");
 
          InstructionSetArchitecture instructionSetArchitecture;
-         switch (targetSimulatorFileXml.InstructionSetArchitecture)
+         switch (xmlTargetSimulationModule.InstructionSetArchitecture)
          {
             case InstructionSetArchitectureEnum.x64:
                instructionSetArchitecture = InstructionSetArchitecture.x64;
@@ -375,9 +375,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          }
 
          var targetSimulationModule = modelController.ImmutableFactory.CreateTargetSimulationModule(
-            targetSimulatorFileXml.Name, targetSimulatorFileXml.CompilerName,
-            targetSimulatorFileXml.ModifiedAgainstInstallation,
-            targetSimulatorFileXml.TargetBoard,
+            xmlTargetSimulationModule.Name, xmlTargetSimulationModule.CompilerName,
+            xmlTargetSimulationModule.ModifiedAgainstInstallation,
+            xmlTargetSimulationModule.TargetBoard,
             OsType.Windows, targetSimulationSettings, instructionSetArchitecture);
          applicationServices.SetTargetSimulationModule(targetSimulationModule);
       }
@@ -390,28 +390,28 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          applicationServices.SetTargetSoftware(modelTargetSoftware);
       }
 
-      private static ModulePortDataType Convert2ModelPortDataType(SignalDataTypeEnum portDataType)
+      private static SignalDataType Convert2ModelPortDataType(SignalDataTypeEnum portDataType)
       {
          switch (portDataType)
          {
             case SignalDataTypeEnum.Bool:
-               return ModulePortDataType.Bool;
+               return SignalDataType.Bool;
             case SignalDataTypeEnum.Int8:
-               return ModulePortDataType.Int8;
+               return SignalDataType.Int8;
             case SignalDataTypeEnum.Int16:
-               return ModulePortDataType.Int16;
+               return SignalDataType.Int16;
             case SignalDataTypeEnum.Int32:
-               return ModulePortDataType.Int32;
+               return SignalDataType.Int32;
             case SignalDataTypeEnum.UInt8:
-               return ModulePortDataType.UInt8;
+               return SignalDataType.UInt8;
             case SignalDataTypeEnum.UInt16:
-               return ModulePortDataType.UInt16;
+               return SignalDataType.UInt16;
             case SignalDataTypeEnum.UInt32:
-               return ModulePortDataType.UInt32;
+               return SignalDataType.UInt32;
             case SignalDataTypeEnum.Float32:
-               return ModulePortDataType.Float32;
+               return SignalDataType.Float32;
             case SignalDataTypeEnum.Float64:
-               return ModulePortDataType.Float64;
+               return SignalDataType.Float64;
             default:
                throw new ArgumentOutOfRangeException(nameof(portDataType), portDataType, null);
          }
@@ -472,25 +472,25 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          // signals
          if (xmlSignalContainer.InSignals != null)
          {
-            foreach (var xmlInport in xmlSignalContainer.InSignals)
+            foreach (var xmlInSignal in xmlSignalContainer.InSignals)
             {
-               var id = Guid.Parse(xmlInport.Id);
+               var id = Guid.Parse(xmlInSignal.Id);
                var modelInSignal = modelController.EntityFactory.CreateInSignal(id);
                signalContainerServices.AddInSignal(modelInSignal);
 
-               ReadInSignal(modelInSignal, xmlInport);
+               ReadInSignal(modelInSignal, xmlInSignal);
             }
          }
 
          if (xmlSignalContainer.OutSignals != null)
          {
-            foreach (var xmlOutport in xmlSignalContainer.OutSignals)
+            foreach (var xmlOutSignal in xmlSignalContainer.OutSignals)
             {
-               var id = Guid.Parse(xmlOutport.Id);
+               var id = Guid.Parse(xmlOutSignal.Id);
                var modelOutSignal = modelController.EntityFactory.CreateOutSignal(id);
                signalContainerServices.AddOutSignal(modelOutSignal);
 
-               ReadOutSignal(modelOutSignal, xmlOutport);
+               ReadOutSignal(modelOutSignal, xmlOutSignal);
             }
          }
 
@@ -508,31 +508,31 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          }
       }
 
-      private void ReadOutSignal(IOutSignal outSignal, OutSignalSerializable xmlPort)
+      private void ReadOutSignal(IOutSignal outSignal, OutSignalSerializable xmlOutSignal)
       {
-         var portServices = currentTransaction.PersistenceManagerServiceProvider.GetOutSignalServices(outSignal);
-         FillSignal(portServices, xmlPort);
+         var outSignalServices = currentTransaction.PersistenceManagerServiceProvider.GetOutSignalServices(outSignal);
+         FillSignal(outSignalServices, xmlOutSignal);
       }
 
       private void ReadInSignal(IInSignal inSignal, InSignalSerializable xmlInSignal)
       {
-         var portServices = currentTransaction.PersistenceManagerServiceProvider.GetInSignalServices(inSignal);
-         FillSignal(portServices, xmlInSignal);
+         var inSignalServices = currentTransaction.PersistenceManagerServiceProvider.GetInSignalServices(inSignal);
+         FillSignal(inSignalServices, xmlInSignal);
 
          // InSignal specific properties:
-         portServices.SetInitialValues(Convert2DoubleArray(xmlInSignal.InitialValues));
+         inSignalServices.SetInitialValues(Convert2DoubleArray(xmlInSignal.InitialValues));
       }
 
-      private void FillSignal(ISignalServices signalServices, SignalSerializable xmlPort)
+      private void FillSignal(ISignalServices signalServices, SignalSerializable xmlSignal)
       {
-         signalServices.SetAccessIndex(xmlPort.AccessIndex);
-         signalServices.SetDescription(xmlPort.Description);
-         signalServices.SetIsVectorial(xmlPort.IsVectorial);
-         signalServices.SetName(xmlPort.Name);
-         signalServices.SetForeignReference(xmlPort.ForeignReference);
-         signalServices.SetOrigin(xmlPort.Origin);
-         signalServices.SetUnit(xmlPort.Unit);
-         switch (xmlPort.TransmissionType)
+         signalServices.SetAccessIndex(xmlSignal.AccessIndex);
+         signalServices.SetDescription(xmlSignal.Description);
+         signalServices.SetIsVectorial(xmlSignal.IsVectorial);
+         signalServices.SetName(xmlSignal.Name);
+         signalServices.SetForeignReference(xmlSignal.ForeignReference);
+         signalServices.SetOrigin(xmlSignal.Origin);
+         signalServices.SetUnit(xmlSignal.Unit);
+         switch (xmlSignal.TransmissionType)
          {
             case ApplicationPortTransmissionTypeEnum.Raw:
                signalServices.SetTransmissionType(ApplicationPortTransmissionType.Raw);
@@ -553,11 +553,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                throw new ArgumentOutOfRangeException();
          }
 
-         signalServices.SetFunctionModuleId(xmlPort.FunctionModuleId);
+         signalServices.SetFunctionModuleId(xmlSignal.FunctionModuleId);
 
          // Vpu specific properties:
-         signalServices.SetNumberOfElements(xmlPort.NumberOfElements);
-         signalServices.SetDataType(Convert2ModelPortDataType(xmlPort.DataType));
+         signalServices.SetNumberOfElements(xmlSignal.NumberOfElements);
+         signalServices.SetDataType(Convert2ModelPortDataType(xmlSignal.DataType));
          signalServices.SetPeriodicState(PeriodicState.Disabled);
          signalServices.ResetSamplingInterval();
       }
@@ -574,8 +574,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
          var filePath = Uri.UnescapeDataString(relativePath);
          var fileName = Path.GetFileName(filePath);
 
-         var diretoryPath = Path.GetDirectoryName(filePath) ?? string.Empty;
-         var directories = diretoryPath.Split(Path.DirectorySeparatorChar);
+         var directoryPath = Path.GetDirectoryName(filePath) ?? string.Empty;
+         var directories = directoryPath.Split(Path.DirectorySeparatorChar);
 
          var destinationFilePath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
 

@@ -612,7 +612,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             var uri = new Uri(filePartRelativePath, UriKind.Relative);
             var partUri = PackUriHelper.ResolvePartUri(PackagePart.Uri, uri);
-            var partDownloadFile = OpenPackagePart(partUri);
+            var partFile = OpenPackagePart(partUri);
 
             var unescapedPath = Uri.UnescapeDataString(filePartRelativePath);
             var fileName = Path.GetFileName(unescapedPath);
@@ -620,7 +620,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             var pathParts = pathPart.Split(Path.DirectorySeparatorChar);
 
             var fullFilePath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
-            CopyFile(partDownloadFile, fullFilePath);
+            CopyFile(partFile, fullFilePath);
 
             VerifyChecksum(xmlFileReference.Checksum, fullFilePath);
 
@@ -731,13 +731,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             var uri = new Uri(relativePath, UriKind.Relative);
             var partUri = PackUriHelper.ResolvePartUri(PackagePart.Uri, uri);
-            var partDownloadFile = OpenPackagePart(partUri);
+            var partFile = OpenPackagePart(partUri);
 
             var unescapedPath = Uri.UnescapeDataString(relativePath);
             var fileName = Path.GetFileName(unescapedPath);
 
             var fullFilePath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
-            CopyFile(partDownloadFile, fullFilePath);
+            CopyFile(partFile, fullFilePath);
 
             var fileReference = modelController.ImmutableFactory.CreateFileReference(fullFilePath, new string[0]);
             applicationServices.SetDescriptionFile(fileReference);

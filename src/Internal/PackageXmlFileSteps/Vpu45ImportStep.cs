@@ -255,19 +255,19 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 return;
             }
 
-            foreach (var xmlBc in this.Domain.BusConnectors)
+            foreach (var xmlConnector in this.Domain.BusConnectors)
             {
-                IBusConnector connector = this.modelController.EntityFactory.CreateBusConnector(Guid.Parse(xmlBc.Id));
+                IBusConnector connector = this.modelController.EntityFactory.CreateBusConnector(Guid.Parse(xmlConnector.Id));
                 this.applicationServices.AddBusConnector(connector);
                 var connectorServices = this.currentTransaction.PersistenceManagerServiceProvider.GetBusConnectorServices(connector);
 
-                this.CreateModelConnectorSettings(xmlBc, connectorServices);
+                this.CreateModelConnectorSettings(xmlConnector, connectorServices);
 
-                connectorServices.SetOrigin(xmlBc.Origin);
-                connectorServices.SetMetaData(this.CreateBusMetaData(xmlBc.MetaData));
-                connectorServices.SetHandleId(xmlBc.HandleId);
-                connectorServices.SetName(xmlBc.Name);
-                connectorServices.SetForeignReference(xmlBc.ForeignReference);
+                connectorServices.SetOrigin(xmlConnector.Origin);
+                connectorServices.SetMetaData(this.CreateBusMetaData(xmlConnector.MetaData));
+                connectorServices.SetHandleId(xmlConnector.HandleId);
+                connectorServices.SetName(xmlConnector.Name);
+                connectorServices.SetForeignReference(xmlConnector.ForeignReference);
             }
         }
 
@@ -390,12 +390,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             }
 
             IImmutableFactory immutableFactory = this.modelController.ImmutableFactory;
-            CanBusOperationMode modelOperationMode = operationMode;
             ulong? dataPhaseBaudRate = busConnectorSettings.DataPhaseBaudRateSpecified ? (ulong?)busConnectorSettings.DataPhaseBaudRate : null;
             ulong? baudRate = busConnectorSettings.DefaultBaudRateSpecified ? (ulong?)busConnectorSettings.DefaultBaudRate : null;
 
             return immutableFactory.CreateCanBusConnectorSettings(
-                modelOperationMode,
+                operationMode,
                 dataPhaseBaudRate,
                 baudRate);
         }
@@ -700,33 +699,33 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             }
 
             ICollection<IFileReference> customDownloadFiles = new List<IFileReference>();
-            ICollection<IFileReference> customDownloadFilesModel = new List<IFileReference>();
-            FileReferenceSerializable[] xmlCustomFiles = this.Domain.FileReferences.CustomFiles ?? new FileReferenceSerializable[] { };
+            ICollection<IFileReference> customFiles = new List<IFileReference>();
+            FileReferenceSerializable[] xmlFileReferences = this.Domain.FileReferences.CustomFiles ?? new FileReferenceSerializable[] { };
 
-            foreach (FileReferenceSerializable xmlCustomFile in xmlCustomFiles)
+            foreach (FileReferenceSerializable xmlFileReference in xmlFileReferences)
             {
-                customDownloadFilesModel.Add(this.ExtractFileReference(xmlCustomFile));
+                customFiles.Add(this.ExtractFileReference(xmlFileReference));
             }
 
-            xmlCustomFiles = this.Domain.FileReferences.CustomDownloadFiles ?? new FileReferenceSerializable[] { };
+            xmlFileReferences = this.Domain.FileReferences.CustomDownloadFiles ?? new FileReferenceSerializable[] { };
 
-            foreach (FileReferenceSerializable xmlCustomFile in xmlCustomFiles)
+            foreach (FileReferenceSerializable xmlFileReference in xmlFileReferences)
             {
-                customDownloadFiles.Add(this.ExtractFileReference(xmlCustomFile));
+                customDownloadFiles.Add(this.ExtractFileReference(xmlFileReference));
             }
 
             var experimentationFiles = new List<IFileReference>();
-            xmlCustomFiles = this.Domain.FileReferences.ExperimentationFiles ?? new FileReferenceSerializable[] { };
-            foreach (FileReferenceSerializable xmlCustomFile in xmlCustomFiles)
+            xmlFileReferences = this.Domain.FileReferences.ExperimentationFiles ?? new FileReferenceSerializable[] { };
+            foreach (FileReferenceSerializable xmlFileReference in xmlFileReferences)
             {
-                experimentationFiles.Add(this.ExtractFileReference(xmlCustomFile));
+                experimentationFiles.Add(this.ExtractFileReference(xmlFileReference));
             }
 
-            var variableDescriptionVdfxFiles = new List<IFileReference>();
-            xmlCustomFiles = this.Domain.FileReferences.VariableDescriptions ?? new FileReferenceSerializable[] { };
-            foreach (FileReferenceSerializable xmlCustomFile in xmlCustomFiles)
+            var variableDescriptions = new List<IFileReference>();
+            xmlFileReferences = this.Domain.FileReferences.VariableDescriptions ?? new FileReferenceSerializable[] { };
+            foreach (FileReferenceSerializable xmlFileReference in xmlFileReferences)
             {
-                variableDescriptionVdfxFiles.Add(this.ExtractFileReference(xmlCustomFile));
+                variableDescriptions.Add(this.ExtractFileReference(xmlFileReference));
             }
 
             IApplicationProcessFileReferences fileReferences =
@@ -735,10 +734,10 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     symbolTableFile,
                     debugSymbolFile,
                     codeCoverageFile,
-                    customDownloadFilesModel,
+                    customFiles,
                     customDownloadFiles,
                     experimentationFiles,
-                    variableDescriptionVdfxFiles);
+                    variableDescriptions);
 
             this.applicationServices.SetFileReferences(fileReferences);
         }

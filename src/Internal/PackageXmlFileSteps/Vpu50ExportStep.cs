@@ -221,12 +221,12 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 {
                     case BusProtocol.Can:
                         xmlBusConnector.Protocol = BusProtocolEnum.Can;
-                        var canSetting = (ICanBusConnectorSettings)busConnector.BusConnectorSettings;
-                        canSettings.OperationMode = (CanBusOperationModeEnum)Enum.Parse(typeof(CanBusOperationModeEnum), canSetting.OperationMode.ToString());
-                        if (canSetting.DataPhaseBaudRate != null)
+                        var modelCanSettings = (ICanBusConnectorSettings)busConnector.BusConnectorSettings;
+                        canSettings.OperationMode = (CanBusOperationModeEnum)Enum.Parse(typeof(CanBusOperationModeEnum), modelCanSettings.OperationMode.ToString());
+                        if (modelCanSettings.DataPhaseBaudRate != null)
                         {
                             canSettings.DataPhaseBaudRateSpecified = true;
-                            canSettings.DataPhaseBaudRate = canSetting.DataPhaseBaudRate.Value;
+                            canSettings.DataPhaseBaudRate = modelCanSettings.DataPhaseBaudRate.Value;
                         }
                         else
                         {
@@ -237,8 +237,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                         break;
                     case BusProtocol.Lin:
                         xmlBusConnector.Protocol = BusProtocolEnum.Lin;
-                        var linSettingsSerializable = (ILinBusConnectorSettings)busConnector.BusConnectorSettings;
-                        linSettings.OperationMode = (LinBusOperationModeEnum)Enum.Parse(typeof(LinBusOperationModeEnum), linSettingsSerializable.OperationMode.ToString());
+                        var modelLinSettings = (ILinBusConnectorSettings)busConnector.BusConnectorSettings;
+                        linSettings.OperationMode = (LinBusOperationModeEnum)Enum.Parse(typeof(LinBusOperationModeEnum), modelLinSettings.OperationMode.ToString());
                         xmlBusConnector.Item = linSettings;
                         break;
                     case BusProtocol.Idealized:
@@ -356,16 +356,16 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 WritePortContainer(portGroup, xmlPortGroup);
                 xmlPortGroups.Add(xmlPortGroup);
             }
-            Collection<PortSerializable> xmlOutPorts = new Collection<PortSerializable>();
+            Collection<PortSerializable> xmlPorts = new Collection<PortSerializable>();
 
             foreach (IPort port in portContainer.Ports)
             {
-                PortSerializable xmlOutPort = new PortSerializable();
-                WriteSignalContainer(port, xmlOutPort);
-                xmlOutPorts.Add(xmlOutPort);
+                PortSerializable xmlPort = new PortSerializable();
+                WriteSignalContainer(port, xmlPort);
+                xmlPorts.Add(xmlPort);
             }
             xmlPortContainer.PortGroups = xmlPortGroups.ToArray();
-            xmlPortContainer.Ports = xmlOutPorts.ToArray();
+            xmlPortContainer.Ports = xmlPorts.ToArray();
             xmlPortContainer.Name = portContainer.Name;
             xmlPortContainer.ForeignReference = portContainer.ForeignReference;
             xmlPortContainer.Id = portContainer.Id.ToString();            
@@ -455,9 +455,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             xmlInSignal.InitialValues = ConvertDoubles2String(inSignal.InitialValues);
         }
 
-        private ApplicationPortTransmissionTypeEnum Convert2XmlTransmissionType(ApplicationPortTransmissionType inSignalTransmissionType)
+        private ApplicationPortTransmissionTypeEnum Convert2XmlTransmissionType(ApplicationPortTransmissionType transmissionType)
         {
-            switch (inSignalTransmissionType)
+            switch (transmissionType)
             {
                 case ApplicationPortTransmissionType.Raw:
                     return ApplicationPortTransmissionTypeEnum.Raw;
@@ -470,7 +470,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 case ApplicationPortTransmissionType.ModelPort:
                     return ApplicationPortTransmissionTypeEnum.ModelPort;
                 default:
-                    throw new ArgumentOutOfRangeException("inSignalTransmissionType", inSignalTransmissionType, null);
+                    throw new ArgumentOutOfRangeException("transmissionType", transmissionType, null);
             }
         }
 

@@ -597,9 +597,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             System.IO.Packaging.PackagePart packagePart = this.OpenPackagePart(partUri);
 
-            string escapedString = Uri.UnescapeDataString(uriString);
-            string fileName = Path.GetFileName(escapedString);
-            string path = Path.GetDirectoryName(escapedString) ?? string.Empty;
+            string unescapedPath = Uri.UnescapeDataString(uriString);
+            string fileName = Path.GetFileName(unescapedPath);
+            string path = Path.GetDirectoryName(unescapedPath) ?? string.Empty;
             string[] relativePath = path.Split(Path.DirectorySeparatorChar);
             string filePath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
             this.CopyFile(packagePart, filePath);
@@ -633,13 +633,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     RedirectStandardError = true
                 };
 
-                var result = new System.Diagnostics.Process { StartInfo = info };
+                var process = new System.Diagnostics.Process { StartInfo = info };
 
-                result.Start();
+                process.Start();
 
-                if (!result.WaitForExit((int)TimeSpan.FromSeconds(10).TotalMilliseconds) || result.ExitCode != 0)
+                if (!process.WaitForExit((int)TimeSpan.FromSeconds(10).TotalMilliseconds) || process.ExitCode != 0)
                 {
-                    var output = result.StandardOutput.ReadToEnd() + Environment.NewLine + result.StandardError.ReadToEnd();
+                    var output = process.StandardOutput.ReadToEnd() + Environment.NewLine + process.StandardError.ReadToEnd();
 
                     throw new PersistenceManagerException(Resources.SetExecutePermissionErrorExitCode, fileReference.FullName, output);
                 }
@@ -690,17 +690,16 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             IFileReference debug = Domain.FileReferences.DebugSymbolFile == null ? null : this.ExtractFileReference(Domain.FileReferences.DebugSymbolFile);
             IFileReference codeCoverage = Domain.FileReferences.CodeCoverageFile == null ? null : this.ExtractFileReference(Domain.FileReferences.CodeCoverageFile);
 
-            ICollection<IFileReference> extensionDlls = new List<IFileReference>();
-            foreach (var extensionDll in Domain.FileReferences.CustomFiles ?? new FileReferenceSerializable[0])
+            ICollection<IFileReference> customFiles = new List<IFileReference>();
+            foreach (var xmlCustomFile in Domain.FileReferences.CustomFiles ?? new FileReferenceSerializable[0])
             {
-                extensionDlls.Add(this.ExtractFileReference(extensionDll));
+                customFiles.Add(this.ExtractFileReference(xmlCustomFile));
             }
 
             var customDownload = new List<IFileReference>();
             foreach (var xmlCustomFileReference in Domain.FileReferences.CustomDownloadFiles ?? new FileReferenceSerializable[0])
             {
-                var customFileReference = this.ExtractFileReference(xmlCustomFileReference);
-                customDownload.Add(customFileReference);
+                customDownload.Add(this.ExtractFileReference(xmlCustomFileReference));
             }
 
             var experimentation = new List<IFileReference>();
@@ -712,14 +711,14 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             var variableDescription = new List<IFileReference>();
             foreach (var variableDescriptionFile in Domain.FileReferences.VariableDescriptions ?? new FileReferenceSerializable[0])
             {
-                if (this.persistenceOptions.OpenSimulationApplicationExternally || variableDescriptionFile.Name.EndsWith(".trz"))
+                if (this.persistenceOptions.OpenSimulationApplicationExternally || variableDescriptionFile.Name.EndsWith(Resources.FileExtensionCompressedTrace))
                 {
                     variableDescription.Add(this.ExtractFileReference(variableDescriptionFile));
                 }
             }
 
             var fileReferences = this.modelController.ImmutableFactory.CreateApplicationProcessFileReferences(
-                download, null, debug, codeCoverage, extensionDlls, customDownload, experimentation, variableDescription);
+                download, null, debug, codeCoverage, customFiles, customDownload, experimentation, variableDescription);
 
             this.applicationServices.SetFileReferences(fileReferences);
 
@@ -739,8 +738,8 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             System.IO.Packaging.PackagePart packagePart = this.OpenPackagePart(partUri);
 
-            string escapedString = Uri.UnescapeDataString(uriString);
-            string fileName = Path.GetFileName(escapedString);
+            string unescapedPath = Uri.UnescapeDataString(uriString);
+            string fileName = Path.GetFileName(unescapedPath);
             string filePath = Path.Combine(PersistenceManagerComponent.CreateUniqueTemporaryDirectory(), fileName);
             this.CopyFile(packagePart, filePath);
             var descriptionFile = this.modelController.ImmutableFactory.CreateFileReference(filePath, new string[0]);

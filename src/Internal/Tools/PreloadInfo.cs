@@ -57,19 +57,19 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.Tools
                     xml.XmlResolver = null;
                     xml.Load(stream);
 
-                    XmlElement xmlNamespace = xml.DocumentElement;
+                    XmlElement rootElement = xml.DocumentElement;
 
-                    if (xmlNamespace == null || string.IsNullOrEmpty(xmlNamespace.NamespaceURI))
+                    if (rootElement == null || string.IsNullOrEmpty(rootElement.NamespaceURI))
                     {
                         throw new XmlSchemaException("Namespace or GUID node not found or invalid.");
                     }
                     Guid id;
-                    XmlNode node = xmlNamespace.Attributes.GetNamedItem("guid") ?? xmlNamespace.Attributes.GetNamedItem("Id");
+                    XmlNode node = rootElement.Attributes.GetNamedItem("guid") ?? rootElement.Attributes.GetNamedItem("Id");
                     if (node == null || !Guid.TryParse(node.InnerText, out id))
                     {
                         throw new XmlSchemaException("Namespace or GUID node not found or invalid.");
                     }
-                    return new PreloadInfo(xmlNamespace.NamespaceURI, id);
+                    return new PreloadInfo(rootElement.NamespaceURI, id);
                 }
             }
         }
