@@ -1,5 +1,4 @@
 using System;
-using torneTec.Veos.Components.ModelController.Services.BaseServices;
 using torneTec.Veos.Components.ModelController.TransactionManagement;
 using System.IO;
 using System.IO.Packaging;
