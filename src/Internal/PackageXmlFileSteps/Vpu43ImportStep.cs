@@ -31,7 +31,6 @@ using IPortGroup = torneTec.Veos.Libraries.DataModel.IPortGroup;
 using LinBusConnectorSettingsSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.LinBusConnectorSettingsSerializable;
 using LinBusOperationMode = torneTec.Veos.Libraries.DataModel.LinBusOperationMode;
 using LinBusOperationModeEnum = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.LinBusOperationModeEnum;
-using SignalDataType = torneTec.Veos.Libraries.DataModel.SignalDataType;
 using OsType = torneTec.Veos.Libraries.DataModel.OsType;
 using PortContainerSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.PortContainerSerializable;
 using PortGroupSerializable = torneTec.Veos.Components.PersistenceManager.Internal.Schemas.Veos43.PortGroupSerializable;
