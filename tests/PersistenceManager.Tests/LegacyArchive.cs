@@ -13,7 +13,7 @@ namespace PersistenceManager.Tests
 {
     /// <summary>
     /// Writes an OSA archive of version 4.3, 4.4 or 4.5 from that version's schema classes, signed with the stand-in's key
-    /// for that version: application "Legacy" with processes "Controller" and "Plant", target machine "Machine" without meta data, a cluster without channels,
+    /// for that version: application "Legacy" with processes "Controller" and "Plant" (without meta data), target machine "Machine" without meta data, a cluster without channels,
     /// and SHA-256 (variable descriptions), SHA-384 (machine application) and SHA-512 (other) checksums.
     /// </summary>
     internal sealed class LegacyArchive
@@ -102,7 +102,7 @@ namespace PersistenceManager.Tests
             {
                 Id = Key(name), Name = name, ForeignReference = name + "Ref",
                 ApplicationProcessKind = "VirtualEcu", ModelConfigurationId = 7,
-                MetaData = ProcessMetaData(), ImportOptions = importOptions, SourceContainer = Source(),
+                MetaData = name == "Plant" ? null : ProcessMetaData(), ImportOptions = importOptions, SourceContainer = Source(),
                 BusConnectors = new[]
                 {
                     Connector(name, "Can", New("CanBusConnectorSettingsSerializable", new { OperationMode = "FlexibleDataRate", DataPhaseBaudRate = 2000000 })),

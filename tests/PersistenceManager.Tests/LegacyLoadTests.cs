@@ -19,11 +19,14 @@ namespace PersistenceManager.Tests
         {
             using (var host = new TestHost())
             {
-                var application = host.PersistenceManager.LoadArchive(LegacyArchive.Write(host.PathOf("legacy.osa"), version));
+                var progress = new List<int>();
+                var application = host.PersistenceManager.LoadArchive(LegacyArchive.Write(host.PathOf("legacy.osa"), version), (sender, e) => progress.Add(e.ProgressPercentage));
 
                 Assert.Equal((LegacyArchive.Id("Legacy"), "Legacy", "LegacyRef", "Legacy"), (application.Id, application.Name, application.ForeignReference, application.FileSystemIdentifier));
                 Assert.Equal(("Author", "source.zip"), (application.MetaData.Author, application.SourceContainer.Value.FilePath));
                 Assert.Equal(new[] { "Controller", "Plant" }, application.ApplicationProcesses.Select(p => p.Name));
+                Assert.Equal(7u, application.ApplicationProcesses[LegacyArchive.Id("Plant")].ModelConfigurationId); // a process without meta data
+                Assert.All(progress, p => Assert.InRange(p, 1, 99)); // no step claims the whole load
                 var process = application.ApplicationProcesses[LegacyArchive.Id("Controller")];
                 Assert.Equal((true, $"http://www.tornetec.de/VEOS{version}/VPU", "Controller", ApplicationProcessKind.VirtualEcu, 7u),
                     (process.IsReadOnly, process.Version, process.FileSystemIdentifier, process.ApplicationProcessKind, process.ModelConfigurationId));

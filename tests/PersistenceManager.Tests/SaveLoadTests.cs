@@ -28,6 +28,7 @@ namespace PersistenceManager.Tests
                 Assert.Equal(SampleApplication.Describe(application, f => f.FileType != FileType.sdf && f.FileType != FileType.DAQ), SampleApplication.Describe(loaded));
                 Assert.Equal("binary of Engine", File.ReadAllText(loaded.ApplicationProcesses.First().FileReferences.DownloadFile.FullName));
                 Assert.NotEmpty(progress);
+                Assert.All(progress, p => Assert.InRange(p, 1, 99)); // no step claims the whole load
                 Assert.Contains("Brake", File.ReadAllText(host.PathOf("out", "Sample.dsbuild")));
                 var sdf = File.ReadAllText(host.PathOf("out", "Sample.sdf"));
                 Assert.Contains("Sample.osa", sdf);

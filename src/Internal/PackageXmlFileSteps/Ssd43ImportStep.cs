@@ -229,7 +229,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
           if (connections.Any())
           {
-            this.PostSteps.Add(new BusConnectionImportStep(Object, connections, currentTransaction));
+            this.PostSteps.Add(new BusConnectionImportStep(Object, connections, currentTransaction) { Parent = this });
           }
         }
       }

@@ -219,7 +219,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 			}
 			if (busConnections.Any())
 			{
-				PostSteps.Add(new BusConnectionImportStep(Object, busConnections, currentTransaction));
+				PostSteps.Add(new BusConnectionImportStep(Object, busConnections, currentTransaction) { Parent = this });
 			}
 		}
 

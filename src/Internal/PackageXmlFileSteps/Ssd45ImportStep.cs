@@ -212,7 +212,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             if (busConnections.Any())
             {
-                this.PostSteps.Add(new BusConnectionImportStep(this.Object, busConnections, this.currentTransaction));
+                this.PostSteps.Add(new BusConnectionImportStep(this.Object, busConnections, this.currentTransaction) { Parent = this });
             }
         }
 

@@ -215,7 +215,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             if (connections.Any())
             {
-                PostSteps.Add(new BusConnectionImportStep(Object, connections, currentTransaction));
+                PostSteps.Add(new BusConnectionImportStep(Object, connections, currentTransaction) { Parent = this });
             }
         }
 

@@ -206,6 +206,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
       {
          var xmlMetaData = Domain.MetaData;
 
+         applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
          if (xmlMetaData == null)
          {
             return;
@@ -219,7 +220,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
             xmlMetaData.SourceVersion, contentInfo, preCompilationInfo);
 
          applicationServices.SetMetaData(metaData);
-         applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
          applicationServices.SetName(Domain.Name);
          applicationServices.SetForeignReference(Domain.ForeignReference);
       }

@@ -176,6 +176,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private void ReadMetaData()
         {
+            applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
             if (Domain.MetaData is null)
             {
                 return;
@@ -190,7 +191,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 Domain.MetaData.SourceVersion, contentInfo, preCompilationInfo);
 
             applicationServices.SetMetaData(processMetaData);
-            applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
             applicationServices.SetName(Domain.Name);
             applicationServices.SetForeignReference(Domain.ForeignReference);
         }

@@ -223,6 +223,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private void ReadMetaData()
         {
+            this.applicationServices.SetModelConfigurationId(this.Domain.ModelConfigurationId);
             if (this.Domain.MetaData == null)
             {
                 return;
@@ -243,7 +244,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
             this.applicationServices.SetMetaData(metaData);
 
-            this.applicationServices.SetModelConfigurationId(this.Domain.ModelConfigurationId);
             this.applicationServices.SetName(this.Domain.Name);
             this.applicationServices.SetForeignReference(this.Domain.ForeignReference);
         }

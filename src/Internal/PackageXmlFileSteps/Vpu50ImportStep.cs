@@ -191,6 +191,7 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
 
         private void ReadMetaData()
         {
+            this.applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
             if (Domain.MetaData == null)
             {
                 return;
@@ -210,7 +211,6 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                 preCompilationInfo);
 
             this.applicationServices.SetMetaData(modelMetaData);
-            this.applicationServices.SetModelConfigurationId(Domain.ModelConfigurationId);
             this.applicationServices.SetName(Domain.Name);
             this.applicationServices.SetForeignReference(Domain.ForeignReference);
         }
