@@ -40,11 +40,11 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.FileSteps
           FormattedFileExporter.ExportDsBuildInfoFile(this.Object, writer);
         }
       }
-      catch (SystemException ex)
+      catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
       {
         VeosMessageForwarder.Default.Submit(new ErrorTraceMessage(ex.Message));
         VeosMessageForwarder.Default.Submit(new FileAccessDeniedMessage(this.filePath));
-        throw new PersistenceManagerException(Resources.ErrorFileAccess, this.filePath);
+        throw new PersistenceManagerException(Resources.ErrorFileAccess, ex, this.filePath);
       }
       catch (Exception ex)
       {

@@ -30,8 +30,9 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageFileSteps
       try
       {
         using (Stream reader = File.Open(this.Object.FullName, FileMode.Open, FileAccess.Read, FileShare.Read))
+        using (Stream writer = this.PackagePart.GetStream(FileMode.Create, FileAccess.Write))
         {
-          reader.CopyTo(this.PackagePart.GetStream(FileMode.Create, FileAccess.Write));
+          reader.CopyTo(writer);
         }
       }
       catch (Exception ex)

@@ -633,12 +633,13 @@ namespace torneTec.Veos.Components.PersistenceManager.Internal.PackageXmlFileSte
                     RedirectStandardError = true
                 };
 
-                var process = new System.Diagnostics.Process { StartInfo = info };
+                using var process = new System.Diagnostics.Process { StartInfo = info };
 
                 process.Start();
 
                 if (!process.WaitForExit((int)TimeSpan.FromSeconds(10).TotalMilliseconds) || process.ExitCode != 0)
                 {
+                    process.Kill();
                     var output = process.StandardOutput.ReadToEnd() + Environment.NewLine + process.StandardError.ReadToEnd();
 
                     throw new PersistenceManagerException(Resources.SetExecutePermissionErrorExitCode, fileReference.FullName, output);
